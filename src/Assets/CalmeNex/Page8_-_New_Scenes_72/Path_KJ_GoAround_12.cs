@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Path_KJ_GoAround_12 : AircraftPath {
+  private Transform pathPoint;
+
+  protected override void Awake() {
+    base.Go();
+    path  = "Arr_12_N";
+
+    pathPoint = GameObject.Find(path + "/goAroundEndOfPath").transform;
+    goAroundEndOfPath = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+    waypointList = new List<Waypoint>();
+
+    waypointList.Add(goAroundEndOfPath);
+    aircraft.runwayUsing = "99C";
+        aircraft.runwayCrossing = "99C";
+  }
+
+}

@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class CarMovement4 : MonoBehaviour {
+
+    public int currentTargetWaypoint = 0;
+    Quaternion _lookRotation;
+    Vector3 _direction;
+    public List<GameObject> wptList = new List<GameObject>();
+    private GameObject wpt;
+    // Use this for initialization
+    void Start () {
+
+        wpt = GameObject.Find("wpt4");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (1)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (2)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (3)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (4)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (5)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (6)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (7)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (8)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (9)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (10)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (11)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (12)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (13)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (14)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (15)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (16)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (17)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (18)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (19)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (20)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (21)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (22)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (23)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (24)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (25)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (26)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (27)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (28)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (29)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (30)");
+        wptList.Add(wpt);
+        wpt = GameObject.Find("wpt4 (31)");
+        wptList.Add(wpt);
+
+        InvokeRepeating("UpdateTest", 0.1f, 0.05f);
+    }
+
+    void UpdateTest()
+    {
+        transform.position = Vector3.MoveTowards(transform.position, new Vector3(wptList[currentTargetWaypoint].transform.position.x, transform.position.y, wptList[currentTargetWaypoint].transform.position.z), 1.0f);
+        _direction = (new Vector3(wptList[currentTargetWaypoint].transform.position.x, transform.position.y, wptList[currentTargetWaypoint].transform.position.z) - transform.position).normalized;
+        //create the rotation we need to be in to look at the target
+        _lookRotation = Quaternion.LookRotation(_direction);
+
+        //rotate us over time according to speed until we are in the required rotation
+        transform.rotation = Quaternion.Slerp(transform.rotation, _lookRotation, Time.deltaTime * 15f);
+
+
+        if (Mathf.Abs(transform.position.x - wptList[currentTargetWaypoint].transform.position.x) < 2.0f)
+        {
+            if (Mathf.Abs(transform.position.z - wptList[currentTargetWaypoint].transform.position.z) < 2.0f)
+
+            {
+                currentTargetWaypoint += 1;
+
+                if (currentTargetWaypoint >= wptList.Count)
+                {
+                    currentTargetWaypoint = 0;
+                }
+            }
+        }
+    }
+}

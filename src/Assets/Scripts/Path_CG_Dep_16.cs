@@ -1,0 +1,129 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// Defines a route of WPts to be followed by a plane departing from CG.
+/// </summary>
+
+public class Path_CG_Dep_16 : AircraftPath
+{
+	private Transform pathPoint;
+
+	public Path_CG_Dep_16 ()
+	{
+	}
+
+	protected override void Awake(){
+		base.Go();
+		runwayAlignment = 180f;
+		path = "Dep_16";
+
+		//change arrow
+		pathPoint = GameObject.Find (path + "/changeArrowDirectionDown").transform;
+		changeArrowDirectionDown = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/changeArrowDirection1").transform;
+		changeArrowDirection1 = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+		//pushback
+		pathPoint = GameObject.Find (path + "/pushbackStop1").transform;
+		pushbackStop1 = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/pushbackStop2").transform;
+		pushbackStop2 = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/pushbackStop3").transform;
+		pushbackStop3 = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/pushbackStop4").transform;
+		pushbackStop4 = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		//the _F apron will use the 16_F version
+		pathPoint = GameObject.Find ("Dep_16_F/pushbackStop6").transform;
+		pushbackStop6 = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find ("Dep_16_F/pushbackStop7").transform;
+		pushbackStop7 = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find ("Dep_16_F/pushbackStop8").transform;
+		pushbackStop8 = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find (path + "/turn1").transform;
+		turn1 = new Waypoint (pathPoint.position.x,aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/turn2").transform;
+		turn2 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/holdShortLine").transform;
+		holdShortLine = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/pastHoldShortLine").transform;
+		pastHoldShortLine = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/turnToLineUp").transform;
+		turnToLineUp = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/lineUp").transform;
+		lineUp = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/accelerate").transform;
+		accelerate = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/rotate_s").transform;
+		rotate_s = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/rotate_m").transform;
+		rotate_m = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/rotate_l").transform;
+		rotate_l = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/departureTurn").transform;
+		departureTurn = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		//these go offscreen
+		pathPoint = GameObject.Find (path + "/endOfPath1").transform;
+		endOfPath1 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/endOfPath2").transform;
+		endOfPath2 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		if (UnityEngine.Random.value < 0.5f) {
+			endOfPath = endOfPath1;
+		} else {
+			endOfPath = endOfPath2;
+		}
+
+		// Create WPt list
+		waypointList = new List<Waypoint>();
+
+		//pushback will be added after instantiation set gate is called
+		addGateWaypoints();
+
+		Waypoint[] temp = {turn1, turn2, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp, accelerate, rotate_s, rotate_m, rotate_l, departureTurn, endOfPath };
+		waypointList.AddRange (temp);
+
+		aircraft.runwayUsing = "15";
+		aircraft.runwayCrossing = "99C";
+	}
+
+	/// <summary>
+	/// Add the WPts needed to pushback.
+	/// </summary>
+	public override void addGateWaypoints (){
+		switch (aircraft.gate) {
+		case 1:
+			waypointList.Add (pushbackStop1);
+			break;
+		case 2:
+			waypointList.Add (pushbackStop2);
+			break;
+		case 3:
+			waypointList.Add (pushbackStop3);
+			break;
+		case 4:
+			waypointList.Add (pushbackStop4);
+			break;
+		case 6:
+			waypointList.Add (pushbackStop6);
+			break;
+		case 7:
+			waypointList.Add (pushbackStop7);
+			break;
+		case 8:
+			waypointList.Add (pushbackStop8);
+			break;
+		}
+	}
+
+	/// <summary>
+	/// Set the flight phase for taxiing out.
+	/// </summary>
+	public override void setFlightPhase (){
+		aircraft.flightPhase = FlightPhase.taxiOut; 			
+	}
+
+}

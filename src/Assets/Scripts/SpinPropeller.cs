@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.UI;
+using ProBuilder2.Common;
+using ProBuilder2.MeshOperations;
+
+public class SpinPropeller : MonoBehaviour
+{
+    public GameObject propeller;
+    public float speed;
+    public Aircraft aircraft;
+
+    void Start()
+    {
+        speed = 0.0f;
+        InvokeRepeating("UpdateTest", 0.03f, 0.03f);
+    }
+
+    void UpdateTest()
+    {
+        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * Time.deltaTime);
+        propeller.transform.Rotate(0.0f, 0.0f, speed * Time.deltaTime);
+    }
+}

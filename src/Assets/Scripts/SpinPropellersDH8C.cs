@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.UI;
+using ProBuilder2.Common;
+using ProBuilder2.MeshOperations;
+
+public class SpinPropellersDH8C : MonoBehaviour
+{
+    public GameObject leftPropeller;
+    public GameObject rightPropeller;
+    public float speed;
+    Aircraft aircraft;
+
+    void Start()
+    {
+        speed = 0.0f;
+        aircraft = transform.parent.parent.gameObject.GetComponent<Aircraft>();
+        InvokeRepeating("UpdateTest", 0.03f, 0.03f);
+    }
+
+    void UpdateTest()
+    {
+        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * Time.deltaTime);
+        leftPropeller.transform.Rotate(0.0f, speed * Time.deltaTime, 0.0f);
+        rightPropeller.transform.Rotate(0.0f, speed * Time.deltaTime, 0.0f);
+    }
+}

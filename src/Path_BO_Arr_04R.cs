@@ -1,0 +1,161 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Path_BO_Arr_04R : AircraftPath {
+
+	private Transform pathPoint;
+
+	protected override void Awake () {
+		base.Go ();
+		runwayAlignment = 24.4f;
+		path = "Arr_04R";
+		pathPoint = GameObject.Find (path + "/ld").transform;
+		ld = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/lb").transform;
+		lb = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/finalLb").transform;
+		finalLb = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/rd").transform;
+		rd = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/rb").transform;
+		rb = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/finalRb").transform;
+		finalRb = new Waypoint (pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/final").transform;
+		final = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/final2").transform;
+		final2 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/final3").transform;
+		final3 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/threshold").transform;
+		threshold = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/delayDeceleration").transform;
+		delayDeceleration = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/decelerateForExit").transform;
+		decelerateForExit = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/exit").transform;
+		exit = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/makeAircraftATaxiShort").transform;
+		makeAircraftATaxiShort = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/turn1").transform;
+		turn1 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/turn2").transform;
+		turn2 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/holdForOther").transform;
+		holdForOther = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/pastHoldForOther").transform;
+		pastHoldForOther = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/turn3").transform;
+		turn3 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/turn4").transform;
+		turn4 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/parkingQueue").transform;
+		parkingQueue = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/gateAlign6").transform;
+		gateAlign6 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/gateAlign7").transform;
+		gateAlign7 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/gateAlign8").transform;
+		gateAlign8 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		pathPoint = GameObject.Find (path + "/gateAlign9").transform;
+		gateAlign9 = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find (path + "/gateStop6").transform;
+		gateStop6 = new Waypoint (AdjustPositionByAngle.adjustGateStopX (pathPoint.position.x, aircraft.aircraftType, 15.0f), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ (pathPoint.position.z, aircraft.aircraftType, 15.0f), pathPoint.name);
+		pathPoint = GameObject.Find (path + "/gateStop7").transform;
+		gateStop7 = new Waypoint (AdjustPositionByAngle.adjustGateStopX (pathPoint.position.x, aircraft.aircraftType, 30.0f), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ (pathPoint.position.z, aircraft.aircraftType, 30.0f), pathPoint.name);
+		pathPoint = GameObject.Find (path + "/gateStop8").transform;
+		gateStop8 = new Waypoint (AdjustPositionByAngle.adjustGateStopX (pathPoint.position.x, aircraft.aircraftType, 30.0f), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ (pathPoint.position.z, aircraft.aircraftType, 30.0f), pathPoint.name);
+		pathPoint = GameObject.Find (path + "/gateStop9").transform;
+		gateStop9 = new Waypoint (AdjustPositionByAngle.adjustGateStopX (pathPoint.position.x, aircraft.aircraftType, 30.0f), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ (pathPoint.position.z, aircraft.aircraftType, 30.0f), pathPoint.name);
+
+		waypointList = new List<Waypoint>();
+		addNearestCircuitPointsToList ();
+		checkForCone ();
+		Waypoint[] waypoints = { final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, makeAircraftATaxiShort, turn1, turn2, holdForOther, pastHoldForOther, turn3, turn4, parkingQueue};
+		waypointList.AddRange (waypoints);
+		aircraft.elevation = 0.0f;
+		aircraft.apron = 2;
+		aircraft.runwayUsing="04R";
+		aircraft.runwayCrossing="04L";
+		aircraft.runwayCrossing2="---";
+		aircraft.runwayCrossing3="---";
+	}
+
+	protected override void Update () {
+		base.Update ();
+	}
+
+	public override void addGateWaypoints () {
+		switch (aircraft.gate) {
+		case 1:
+			waypointList.Add (gateAlign5);
+			waypointList.Add (gateAlign4);
+			waypointList.Add (gateAlign3);
+			waypointList.Add (gateAlign2);
+			waypointList.Add (gateAlign1);
+			waypointList.Add (gateStop1);
+			break;
+		case 2:
+			waypointList.Add (gateAlign5);
+			waypointList.Add (gateAlign4);
+			waypointList.Add (gateAlign3);
+			waypointList.Add (gateAlign2);
+			waypointList.Add (gateStop2);
+			break;
+		case 3:
+			waypointList.Add (gateAlign5);
+			waypointList.Add (gateAlign4);
+			waypointList.Add (gateAlign3);
+			waypointList.Add (gateStop3);
+			break;
+		case 4:
+			waypointList.Add (gateAlign5);
+			waypointList.Add (gateAlign4);
+			waypointList.Add (gateStop4);
+			break;
+		case 5:
+			waypointList.Add (gateAlign5);
+			waypointList.Add (gateStop5);
+			break;
+		case 6:
+			waypointList.Add (gateAlign6);
+			waypointList.Add (gateStop6);
+			break;
+		case 7:
+			waypointList.Add (gateAlign6);
+			waypointList.Add (gateAlign7);
+			waypointList.Add (gateStop7);
+			break;
+		case 8:
+			waypointList.Add (gateAlign6);
+			waypointList.Add (gateAlign7);
+			waypointList.Add (gateAlign8);
+			waypointList.Add (gateStop8);
+			break;
+		case 9:
+			waypointList.Add (gateAlign6);
+			waypointList.Add (gateAlign7);
+			waypointList.Add (gateAlign8);
+			waypointList.Add (gateAlign9);
+			waypointList.Add (gateStop9);
+			break;
+
+		default:
+			break;
+		}
+	}
+
+	public override void checkForCone () {
+		aircraft.flightPhase = FlightPhase.downWind;
+		if (directPoint (final) > 340.0f || directPoint (final) < 100.0f) { 
+			waypointList.RemoveAt (0);
+			waypointList.RemoveAt (0);
+			aircraft.flightPhase = FlightPhase.baseLeg;
+		} else if (directPoint (final) > 300.0f || directPoint (final) < 140.0f) { 
+			waypointList.RemoveAt (0);
+			aircraft.flightPhase = FlightPhase.baseLeg;
+		}
+		aircraft.changingRunways = false;
+	}
+}

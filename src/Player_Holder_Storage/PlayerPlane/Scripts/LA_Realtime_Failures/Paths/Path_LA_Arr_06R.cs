@@ -1,0 +1,183 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Path_LA_Arr_06R : AircraftPath {
+
+	private Transform pathPoint;
+
+	protected override void Awake () {
+		base.Go();
+		
+		runwayAlignment = 83f;
+		path = "Arr_06R";
+		
+		pathPoint = GameObject.Find(path + "/ld").transform;
+		ld = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/lb").transform;
+		lb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/finalLb").transform;
+		finalLb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/rd").transform;
+		rd = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/rb").transform;
+		rb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/finalRb").transform;
+		finalRb = new Waypoint(pathPoint.position.x, pathPoint.position.y, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/final").transform;
+		final = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/final2").transform;
+		final2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/final3").transform;
+		final3 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/threshold").transform;
+		threshold = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/delayDeceleration").transform;
+		delayDeceleration = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/decelerateForExit").transform;
+		decelerateForExit = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/exit").transform;
+		exit = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/turn1").transform;
+		turn1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/parkingQueue").transform;
+		parkingQueue = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/gateAlign1").transform;
+		gateAlign1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/gateAlign2").transform;
+		gateAlign2 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/gateAlign3").transform;
+		gateAlign3 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/gateAlign4").transform;
+		gateAlign4 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/gateAlign5").transform;
+		gateAlign5 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/gateBank1").transform;
+		gateBank1 = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/gateStop1").transform;
+		gateStop1 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 173f), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 173f), pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/gateStop2").transform;
+		gateStop2 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 173f), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 173f), pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/gateStop3").transform;
+		gateStop3 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 173f), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 173f), pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/gateStop4").transform;
+		gateStop4 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 83f), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 83f), pathPoint.name);
+
+		pathPoint = GameObject.Find(path + "/gateStop5").transform;
+		gateStop5 = new Waypoint(AdjustPositionByAngle.adjustGateStopX(pathPoint.position.x, aircraft.aircraftType, 83f), aircraft.elevation, AdjustPositionByAngle.adjustGateStopZ(pathPoint.position.z, aircraft.aircraftType, 83f), pathPoint.name);
+
+		//only used for certain aircraft
+		pathPoint = GameObject.Find(path + "/decelerateForExit_early").transform;
+		decelerateForExit_early = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/exit_early").transform;
+		exit_early = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/turn1_early").transform;
+		turn1_early = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		
+		pathPoint = GameObject.Find(path + "/turn2_early").transform;
+		turn2_early = new Waypoint(pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
+		
+		if (aircraft.aircraftType == AircraftType.SW4 || aircraft.aircraftType == AircraftType.DH8 || aircraft.aircraftType == AircraftType.DH8C) {
+			decelerateForExit = decelerateForExit_early;
+			exit = exit_early;
+
+			waypointList = new List<Waypoint>();
+			
+			addNearestCircuitPointsToList();
+			checkForCone();
+
+			Waypoint[] waypoints = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, turn1_early, turn2_early, parkingQueue};
+			waypointList.AddRange(waypoints);
+		}
+		else {
+			waypointList = new List<Waypoint>();
+		
+			addNearestCircuitPointsToList();
+			checkForCone();
+
+			Waypoint[] waypoints = {final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, turn1, parkingQueue};
+			waypointList.AddRange(waypoints);
+		}
+		
+		aircraft.elevation = 0f;
+		aircraft.apron = 1;
+		aircraft.runwayUsing = "06R";
+		aircraft.runwayCrossing = "99C";
+	}
+	
+	// Update is called once per frame
+	protected override void Update () {
+		base.Update();
+	}
+
+	public override void addGateWaypoints () {
+		switch (aircraft.gate) {
+			case 1:
+				waypointList.Add(gateAlign1);
+				waypointList.Add(gateStop1);
+				break;
+			case 2:
+				waypointList.Add(gateAlign2);
+				waypointList.Add(gateStop2);
+				break;
+			case 3:
+				waypointList.Add(gateAlign3);
+				waypointList.Add(gateStop3);
+				break;
+			case 4:
+				waypointList.Add(gateBank1);
+				waypointList.Add(gateAlign4);
+				waypointList.Add(gateStop4);
+				break;
+			case 5:
+				waypointList.Add(gateBank1);
+				waypointList.Add(gateAlign5);
+				waypointList.Add(gateStop5);
+				break;
+			default:
+				break;
+		}
+	}	
+
+	public override void checkForCone () {
+		aircraft.flightPhase = FlightPhase.downWind;
+		
+		//if heading towards base turn, get rid of waiting at turn and heading to start of the turn
+		if (directPoint(final) > 23f && directPoint(final) < 143f) {
+			waypointList.RemoveAt(0);
+			waypointList.RemoveAt(0);
+			aircraft.flightPhase = FlightPhase.baseLeg;
+		}
+		else if (directPoint(final) > 343f || directPoint(final) < 183f)  {
+			waypointList.RemoveAt(0);
+			aircraft.flightPhase = FlightPhase.baseLeg;
+		}
+		
+		aircraft.changingRunways = false;
+	}
+}
