@@ -8,11 +8,13 @@ namespace UnityPlayer
 	/// The player's scene table: for each scene, which game scripts sit on which named objects.
 	/// Only what the game's own lookups imply; everything else is a blank placeholder (see README).
 	/// </summary>
-	public static class Scenes
+	public static partial class Scenes
 	{
 		public static readonly Dictionary<string, Action> table = new Dictionary<string, Action>
 		{
 			["Game"] = Game,
+			["ChooseLevel"] = ChooseLevel,
+			["NewProductImage"] = NewProductImage,
 		};
 
 		public static bool Build(string name)
