@@ -21,15 +21,28 @@ namespace UnityPlayer
 			for (int i = 0; i < args.Length; i++)
 			{
 				if (args[i] == "--prefs") PlayerPrefs.path = args[++i];
+				else if (args[i] == "--airport") GameManager.airport = Enum.Parse<Airport>(args[++i]);
+				else if (args[i] == "--mode") GameManager.gameMode = Enum.Parse<GameMode>(args[++i]);
+				else if (args[i] == "--pattern") GameManager.trafficPattern = Enum.Parse<GameManager.TrafficPattern>(args[++i]);
+				else if (args[i] == "--mobile") GameManager.forMobile = true;
 				else if (args[i].StartsWith("--")) { Console.Error.WriteLine("unknown option " + args[i]); return 2; }
 				else scene = args[i];
 			}
-			if (scene == null) { Console.Error.WriteLine("usage: player [--prefs FILE] SCENE < commands"); return 2; }
+			if (scene == null) { Console.Error.WriteLine("usage: player [--prefs FILE] [--airport A] [--mode M] [--pattern P] [--mobile] SCENE < commands"); return 2; }
+			if (!MayStart(scene)) return 1;
 			Start(scene);
 			string line;
 			while (!EngineLoop.quitRequested && (line = Console.ReadLine()) != null) Execute(line);
 			PlayerPrefs.Save();
 			return 0;
+		}
+
+		/// <summary>Every airport but Kingston Jamaica is sold: its game is played only once a purchase is recorded.</summary>
+		public static bool MayStart(string scene)
+		{
+			if (scene != "Game" || GameManager.airport == Airport.KingstonJamaica || PlayerPrefs.GetInt("playerOwns_" + GameManager.airport) == 1) return true;
+			Console.WriteLine(GameManager.airport + " is not owned: buy it in the level choice first.");
+			return false;
 		}
 
 		/// <summary>Resets the engine and loads the scene from the player's scene table.</summary>
@@ -118,6 +131,14 @@ namespace UnityPlayer
 
 		static void ShowAll()
 		{
+			var airport = GameManager.activeAirport;
+			for (int i = 0; airport != null && i < airport.aircraftScriptList.Count; i++)
+			{
+				var ac = airport.aircraftScriptList[i];
+				if (!ac.gameObject.activeSelf) continue;
+				var screen = Camera.main == null ? Vector3.zero : Camera.main.WorldToScreenPoint(ac.transform.position);
+				Console.WriteLine("aircraft " + i + " " + ac.callsign + " " + ac.typeOfPlane + " " + ac.flightPhase + " position=" + ac.transform.position + " screen=" + new Vector2(screen.x, screen.y));
+			}
 			foreach (var t in EngineLoop.All().Where(t => t.gameObject.activeInHierarchy))
 			{
 				var text = t.GetComponents<Text>().FirstOrDefault();

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace UnityPlayer
 {
@@ -7,11 +8,14 @@ namespace UnityPlayer
 		// The level choice: the store (Purchaser) and the level screen.
 		static void ChooseLevel()
 		{
+			Make("Purchaser", null, typeof(Purchaser));
+			Place("Canvas/ChooseLevel", typeof(mobile_ChooseLevel));
 		}
 
 		// The new-product image (DownloadNewProductImage on an Image).
 		static void NewProductImage()
 		{
+			Make("NewProductImage", null, typeof(Image), typeof(DownloadNewProductImage));
 		}
 	}
 }

@@ -19,7 +19,7 @@ public class CameraScriptSky : MonoBehaviour
 		cameraSlider = GameObject.Find("cameraSlider").GetComponent<Slider>();
 		main = GameObject.Find("main").GetComponent<Main>();
 
-		if (GameManager.swipeDirection == SwipeDirection.StandardDirection)
+		if (GameManager.swipeDirection == SwipeDirection.normal)
 		{
 			rotationValue = 1.0f;
 		}
@@ -40,7 +40,7 @@ public class CameraScriptSky : MonoBehaviour
 
 	public void resetSwipeDirection() 
 	{
-		if (GameManager.swipeDirection == SwipeDirection.StandardDirection)
+		if (GameManager.swipeDirection == SwipeDirection.normal)
 		{
 			rotationValue = 1.0f;
 		}

@@ -56,6 +56,7 @@ namespace UnityEngine
 	public class Light : Behaviour
 	{
 		public float intensity = 1f;
+		public float shadowStrength = 1f;
 		public Color color = Color.white;
 		public LightType type = LightType.Directional;
 	}
@@ -91,5 +92,21 @@ namespace UnityEngine
 		public bool Play(string name) { playing = name; return true; }
 	}
 
-	public class Terrain : Behaviour { }
+	public class Terrain : Behaviour
+	{
+		/// <summary>The scene's terrain; a blank placeholder when the scene holds none.</summary>
+		public static Terrain activeTerrain => Object.FindTerrain();
+		public float basemapDistance = 1000f;
+	}
+
+	// Layers by name, numbered in the order they are first asked for (Unity's first user layer is 8).
+	public static class LayerMask
+	{
+		static readonly List<string> names = new List<string>();
+		public static int NameToLayer(string layerName)
+		{
+			if (!names.Contains(layerName)) names.Add(layerName);
+			return 8 + names.IndexOf(layerName);
+		}
+	}
 }

@@ -210,11 +210,11 @@ namespace UnityEngine
 				return;
 			}
 			var g = (GameObject)obj;
+			g.destroyed = true;
 			foreach (var child in g.transform.children.ToList()) DestroyNow(child.gameObject);
 			if (g.transform.parent != null) g.transform.parent.children.Remove(g.transform); else roots.Remove(g.transform);
-			foreach (var comp in g.components.ToList()) DestroyNow(comp);
+			foreach (var comp in g.components.ToList()) if (!(comp is Transform)) DestroyNow(comp);
 			g.transform.destroyed = true;
-			g.destroyed = true;
 		}
 
 		// GameObject.Find: a name anywhere, or a path of names; an inactive object gives null; a path that
@@ -252,7 +252,8 @@ namespace UnityEngine
 					if (f.IsPublic || f.IsDefined(typeof(SerializeField))) yield return f;
 		}
 
-		// What the Inspector held: each null GameObject or Component field gets a blank placeholder named after it.
+		// What the Inspector held: each null GameObject or engine Component field gets a blank placeholder named
+		// after it. A field of one of the game's script types stays null (a blank object holds no game script).
 		static void FillInspectorFields(MonoBehaviour mb)
 		{
 			if (mb.GetType().Assembly == typeof(EngineLoop).Assembly) return;
@@ -260,7 +261,7 @@ namespace UnityEngine
 			{
 				if (f.IsInitOnly || f.GetValue(mb) as Object != null) continue;
 				if (f.FieldType == typeof(GameObject)) f.SetValue(mb, Placeholder(f.Name, null).gameObject);
-				else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract)
+				else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && f.FieldType.Assembly == typeof(EngineLoop).Assembly)
 				{
 					var g = Placeholder(f.Name, null).gameObject;
 					f.SetValue(mb, g.GetComponent(f.FieldType) ?? g.AddComponent(f.FieldType));
@@ -311,7 +312,7 @@ namespace UnityEngine
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (engineFields.Contains(f.Name) || f.IsInitOnly && !(f.GetValue(from) is IList)) continue;
-					if (!engineType && t.Assembly != typeof(EngineLoop).Assembly && !f.IsPublic && !f.IsDefined(typeof(SerializeField))) continue;
+					if (!engineType && t.Assembly != typeof(EngineLoop).Assembly && (!f.IsPublic && !f.IsDefined(typeof(SerializeField)) || f.IsNotSerialized)) continue;
 					object v = f.GetValue(from);
 					if (v is IList list && !(v is string))
 					{

@@ -33,6 +33,9 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) => Destroy(obj, 0f);
 		public static void Destroy(Object obj, float t) { if (!IsNull(obj)) EngineLoop.ScheduleDestroy(obj, Time.time + t); }
+		internal static Terrain FindTerrain() =>
+			EngineLoop.All().Select(t => t.GetComponents<Terrain>().FirstOrDefault()).FirstOrDefault(t => t != null)
+			?? GameObject.Find("Terrain").GetComponent<Terrain>();
 		public static void DontDestroyOnLoad(Object obj) { EngineLoop.KeepOnLoad(obj); }
 
 		public static T Instantiate<T>(T original) where T : Object => (T)EngineLoop.Copy(original, null, null, null);

@@ -3,6 +3,13 @@ namespace UnityEngine
 {
 	public class Canvas : Behaviour { }
 
+	public class CanvasRenderer : Component
+	{
+		float alpha = 1f;
+		public void SetAlpha(float a) { alpha = a; }
+		public float GetAlpha() => alpha;
+	}
+
 	public class CanvasGroup : Behaviour
 	{
 		public float alpha = 1f;
@@ -15,6 +22,7 @@ namespace UnityEngine.UI
 	public class Graphic : Behaviour
 	{
 		public Color color = Color.white;
+		public CanvasRenderer canvasRenderer => GetComponent<CanvasRenderer>() ?? gameObject.AddComponent<CanvasRenderer>();
 	}
 
 	public class Text : Graphic
@@ -26,6 +34,7 @@ namespace UnityEngine.UI
 	public class Image : Graphic
 	{
 		public float fillAmount = 1f;
+		public Sprite sprite;
 	}
 
 	public class Selectable : Behaviour

@@ -1,7 +1,9 @@
 // Stand-in for UnityEngine.WWW: a real HTTP GET; a coroutine that yields it resumes when it is done.
+// Its texture is the downloaded image's size (decoded by StbImageSharp); bytes that are no image give none.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
+using StbImageSharp;
 
 namespace UnityEngine
 {
@@ -19,6 +21,14 @@ namespace UnityEngine
 
 		public bool isDone => download.IsCompleted;
 		public byte[] bytes => download.Wait(TimeSpan.FromSeconds(30)) && download.IsCompletedSuccessfully ? download.Result : new byte[0];
+		public Texture2D texture
+		{
+			get
+			{
+				try { var image = ImageResult.FromMemory(bytes); return new Texture2D(image.Width, image.Height); }
+				catch (Exception) { return null; }
+			}
+		}
 		public string error => download.IsFaulted ? download.Exception.InnerException.Message : null;
 		public void Dispose() { }
 	}

@@ -16,7 +16,7 @@ public class Settings : MonoBehaviour
 	public Slider soundsVolumeSlider;
 	public Slider voicesVolumeSlider;
 	public AudioSource[] audioSources;
-	public CameraScript cameraScript;
+	public CameraScriptSky cameraScript;
 	public Text trafficRateText;
 	void Start ()
 	{
@@ -24,7 +24,7 @@ public class Settings : MonoBehaviour
 
 		audioSources = GetComponents<AudioSource> ();
 
-		cameraScript = GetComponent<CameraScript> ();
+		cameraScript = GetComponent<CameraScriptSky> ();
 		if (PlayerPrefs.GetInt ("settingsHaveBeenSaved") == 1) {
 			trafficRateSlider.value = PlayerPrefs.GetFloat ("trafficRate");
 			aircraftTagsSlider.value = PlayerPrefs.GetFloat ("aircraftTags");

@@ -167,13 +167,13 @@ public class AircraftPanel : MonoBehaviour {
 
 	public void assignTaxi_2 () {
 		aircraft = myClickScript.activePlane.GetComponent<Aircraft>();
-		if (GameManager.airport == Airport.LosAngeles && GameManager.trafficPattern == TrafficPattern.South) {
+		if (GameManager.airport == Airport.LosAngeles && GameManager.trafficPattern == GameManager.TrafficPattern.South) {
 			if (aircraft.gate == 1 || aircraft.gate == 2 || aircraft.gate == 3) {
 				aircraft.assignTaxi (3);
 				return;
 			}
 		}
-		if (GameManager.airport == Airport.LosAngeles && GameManager.trafficPattern == TrafficPattern.South) {
+		if (GameManager.airport == Airport.LosAngeles && GameManager.trafficPattern == GameManager.TrafficPattern.South) {
 			if (aircraft.gate == 7 || aircraft.gate == 8 || aircraft.gate == 9 ) {
 				aircraft.assignTaxi (1);
 				return;
@@ -184,13 +184,13 @@ public class AircraftPanel : MonoBehaviour {
 
 	public void assignTaxi_3 () {
 		aircraft = myClickScript.activePlane.GetComponent<Aircraft>();
-		if (GameManager.airport == Airport.LosAngeles && GameManager.trafficPattern == TrafficPattern.South) {
+		if (GameManager.airport == Airport.LosAngeles && GameManager.trafficPattern == GameManager.TrafficPattern.South) {
 			if (aircraft.gate == 1 || aircraft.gate == 2 || aircraft.gate == 3) {
 				aircraft.assignTaxi (4);
 				return;
 			}
 		}
-		if (GameManager.airport == Airport.LosAngeles && GameManager.trafficPattern == TrafficPattern.South) {
+		if (GameManager.airport == Airport.LosAngeles && GameManager.trafficPattern == GameManager.TrafficPattern.South) {
 			if (aircraft.gate == 7 || aircraft.gate == 8 || aircraft.gate == 9) {
 				aircraft.assignTaxi (2);
 				return;

@@ -527,7 +527,7 @@ public class Main : MonoBehaviour {
 			GameObject.Find ("Panel_RequestingTaxi/Panel/pilotCam").SetActive (false);
 			GameObject.Find ("Panel_RequestingTaxi/Panel/runwayA").SetActive (true);
 			GameObject.Find ("Panel_RequestingTaxi/Panel/runwayD").SetActive (true);
-			if (GameManager.trafficPattern == TrafficPattern.Southeast) {
+			if (GameManager.trafficPattern == GameManager.TrafficPattern.Southeast) {
 				if (ac.gate == 1 || ac.gate == 2 || ac.gate == 3 || ac.gate == 7 || ac.gate == 8 || ac.gate == 9) {
 					GameObject.Find ("Panel_RequestingTaxi/Panel/runwayA").SetActive (false);
 					GameObject.Find ("Panel_RequestingTaxi/Panel/runwayD").SetActive (false);

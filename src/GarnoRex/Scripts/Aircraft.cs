@@ -25,7 +25,8 @@ public enum FlightPhase {
     climbout,
     goAround,
     taxiShort,
-    runwayChange
+    runwayChange,
+    holding
 }
 
 public enum AircraftType {
@@ -159,6 +160,10 @@ public enum AircraftType {
     depRevo,
     depRevoR,
     depRevoW,
+    A380,
+    B787,
+    MD11,
+    MD80,
 };
 
 public enum ArrivalOrDeparture {

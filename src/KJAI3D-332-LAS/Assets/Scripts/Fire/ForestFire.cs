@@ -204,7 +204,7 @@ public class ForestFire : MonoBehaviour
         aircraftScript.aircraftLabelText = airportScript.aircraftLabelList[30].transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
         aircraftScript.aircraftLabelText.text = "READY";
         aircraftScript.targetPropSpeed = 1440f;
-        if (GameManager.aircraftLabelSetting == AicraftLabelSetting.on)
+        if (GameManager.aircraftLabelSetting == AicraftLabelSetting.alwaysOn)
         {
             aircraftScript.aircraftLabel.SetActive(true);
         }
@@ -269,7 +269,7 @@ public class ForestFire : MonoBehaviour
         aircraftScript.aircraftLabelText = airportScript.aircraftLabelList[31].transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
         aircraftScript.aircraftLabelText.text = "READY";
         aircraftScript.targetPropSpeed = 1440f;
-        if (GameManager.aircraftLabelSetting == AicraftLabelSetting.on)
+        if (GameManager.aircraftLabelSetting == AicraftLabelSetting.alwaysOn)
         {
             aircraftScript.aircraftLabel.SetActive(true);
         }
@@ -334,7 +334,7 @@ public class ForestFire : MonoBehaviour
         aircraftScript.aircraftLabelText = airportScript.aircraftLabelList[32].transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
         aircraftScript.aircraftLabelText.text = "READY";
         aircraftScript.targetPropSpeed = 1440f;
-        if (GameManager.aircraftLabelSetting == AicraftLabelSetting.on)
+        if (GameManager.aircraftLabelSetting == AicraftLabelSetting.alwaysOn)
         {
             aircraftScript.aircraftLabel.SetActive(true);
         }
@@ -383,7 +383,7 @@ public class ForestFire : MonoBehaviour
         radar.SetActive(false);
         aircraftScript.gate = 0;
         aircraftScript.apron = 2;
-        if(GameManager.trafficPattern == TrafficPattern.preferred)
+        if(GameManager.trafficPattern == GameManager.TrafficPattern.preferred)
         {
             ac.transform.position = new Vector3(AdjustPositionByAngle.adjustInstantiationX(1155, aircraftScript.aircraftType, 90), 0, AdjustPositionByAngle.adjustInstantiationZ(-2858, aircraftScript.aircraftType, 90));
             ac.transform.rotation = Quaternion.Euler(359.9f, 180, 0);
@@ -428,7 +428,7 @@ public class ForestFire : MonoBehaviour
             aircraftScript.aircraftLabel.SetActive(false);
         }
         aircraftScript.pushback = false; // pilot-initiated
-        if (GameManager.aircraftLabelSetting == AicraftLabelSetting.on)
+        if (GameManager.aircraftLabelSetting == AicraftLabelSetting.alwaysOn)
         {
             aircraftScript.aircraftLabel.SetActive(true);
         }
@@ -477,7 +477,7 @@ public class ForestFire : MonoBehaviour
         radar.SetActive(false);
         aircraftScript.gate = 0;
         aircraftScript.apron = 2;
-        if (GameManager.trafficPattern == TrafficPattern.preferred)
+        if (GameManager.trafficPattern == GameManager.TrafficPattern.preferred)
         {
             ac.transform.position = new Vector3(AdjustPositionByAngle.adjustInstantiationX(1155, aircraftScript.aircraftType, 90), 0, AdjustPositionByAngle.adjustInstantiationZ(-2750, aircraftScript.aircraftType, 90));
             ac.transform.rotation = Quaternion.Euler(359.9f, 180, 0);
@@ -522,7 +522,7 @@ public class ForestFire : MonoBehaviour
             aircraftScript.aircraftLabel.SetActive(false);
         }
         aircraftScript.pushback = false; // pilot-initiated
-        if (GameManager.aircraftLabelSetting == AicraftLabelSetting.on)
+        if (GameManager.aircraftLabelSetting == AicraftLabelSetting.alwaysOn)
         {
             aircraftScript.aircraftLabel.SetActive(true);
         }
