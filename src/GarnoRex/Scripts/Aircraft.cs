@@ -1675,7 +1675,7 @@ public class Aircraft : MonoBehaviour {
         if (airportScript.replaying) {
             return;
         }
-        transform.Translate(Mathf.Cos((-90f + heading) * Mathf.Deg2Rad) * speed * Time.deltaTime, 0, Mathf.Sin((90f - heading) * Mathf.Deg2Rad) * speed * Time.deltaTime, Space.Self);
+        transform.Translate(Mathf.Cos((-90f + heading) * Mathf.Deg2Rad) * speed * Time.deltaTime, 0, Mathf.Sin((90f - heading) * Mathf.Deg2Rad) * speed * Time.deltaTime, Space.World);
     }
 
     private void adjustPitch() {

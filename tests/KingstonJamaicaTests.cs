@@ -1,0 +1,73 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityPlayer;
+using Xunit;
+
+public class KingstonJamaicaTests
+{
+	static string Text(string path) => GameObject.Find(path).GetComponent<Text>().text;
+
+	[Fact]
+	public void SessionStartsWithItsAircraftTextsSavedSettingsAndTraffic()
+	{
+		PlayerPrefs.path = System.IO.Path.GetTempFileName();
+		PlayerPrefs.SetInt("settingsHaveBeenSaved", 1);
+		PlayerPrefs.SetFloat("trafficRate", 3f);
+		PlayerPrefs.SetFloat("weather", 1f);
+		var airport = Session.Kingston30();
+		Player.Execute("wait 2");
+		Assert.Equal(30, airport.aircraftList.Count);
+		Assert.Equal(4, airport.aircraftScriptList.Count(a => a.flightPhase == FlightPhase.requestingTaxi && a.gameObject.activeSelf));
+		Assert.Equal("SCORE  0", Text("ScoreText"));
+		Assert.Equal("LANDINGS  0", Text("LandingsText"));
+		Assert.Equal("TIME ELAPSED:  0:02", Text("TimeElapsedText"));
+		Assert.Equal(3f, GameManager.busyness);
+		Assert.Equal(Weather.rain, GameManager.weather);
+		Assert.StartsWith("Arr_30", Session.Arrival(airport).aircraftPath.path);
+		Assert.Empty(EngineLoop.errors);
+	}
+
+	[Fact]
+	public void DepartureIsGivenItsRunwayPushesBackTakesOffAndLeaves()
+	{
+		var airport = Session.Kingston30();
+		var departure = airport.aircraftScriptList.First(a => a.gate == 1);
+		Layout.Departure("Dep_30_N", Session.Threshold30, 292.5f, departure, -1);
+		Session.Click(departure);
+		Assert.True(GameObject.Find("Panel_RequestingTaxi").activeSelf);
+		Assert.Equal("RWY 30", Text("Panel_RequestingTaxi/Panel/runwayA/Text"));
+		Player.Execute("call Airport assignTaxi_1");
+		Assert.Equal("Dep_30_N", departure.aircraftPath.path);
+		Assert.True(Session.RunUntil(() => departure.aircraftPath.holdShortLine.expired && departure.speed == 0, 200), departure.flightPhase + " " + departure.instruction + " " + departure.transform.position + " " + departure.speed + " " + departure.aircraftPath?.waypointList.FirstOrDefault()?.name + " stop " + departure.stopForTraffic);
+		Assert.Equal(0, Stats.sessionTakeoffs);
+		Session.Click(departure);
+		Player.Execute("key t");
+		Assert.True(Session.RunUntil(() => !departure.gameObject.activeSelf, 200), departure.flightPhase + " " + departure.instruction + " " + departure.transform.position + " " + departure.speed + " " + departure.aircraftPath?.waypointList.FirstOrDefault()?.name + " " + airport.main.aircraftWithOpenPanel?.callsign + departure.callsign);
+		Assert.Equal(1, Stats.sessionTakeoffs);
+		Assert.Equal("DEPARTURES:  1", Text("TakeoffsText"));
+		Assert.True(Stats.sessionScore > 0);
+		Assert.Empty(EngineLoop.errors);
+	}
+
+	[Fact]
+	public void ArrivalLandsTaxisToTheFreedGateAndParks()
+	{
+		var airport = Session.Kingston30();
+		var arrival = Session.Arrival(airport);
+		Assert.Equal("Arr_30_N", arrival.aircraftPath.path);
+		var departure = airport.aircraftScriptList.First(a => a.gate == 1);
+		Layout.Departure("Dep_30_N", Session.Threshold30, 292.5f, departure, -1);
+		Session.Click(departure);
+		Player.Execute("call Airport assignTaxi_1");
+		Assert.True(Session.RunUntil(() => arrival.flightPhase == FlightPhase.landingRoll, 150));
+		Assert.True(Session.RunUntil(() => Stats.sessionLandings == 1, 10));
+		Assert.Equal("ARRIVALS:  1", Text("LandingsText"));
+		Assert.True(Stats.sessionScore > 0);
+		Assert.True(Session.RunUntil(() => arrival.flightPhase == FlightPhase.loading, 150));
+		Assert.Equal(1, arrival.gate);
+		Assert.True(GateManager.gate1.taken);
+		Assert.True(Session.RunUntil(() => arrival.flightPhase == FlightPhase.requestingTaxi, 30));
+		Assert.Empty(EngineLoop.errors);
+	}
+}

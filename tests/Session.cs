@@ -1,0 +1,62 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityPlayer;
+
+/// <summary>
+/// A session at an airport started as the player starts it, with the path points a scene would hold placed.
+/// </summary>
+static class Session
+{
+	public static readonly Vector3 Threshold30 = new Vector3(6386, 0, 3426);
+	public static readonly Vector3[] KingstonGates =
+		{ new Vector3(4883.5f, 0, 5237.5f), new Vector3(5053.1f, 0, 5168.5f), new Vector3(5222.2f, 0, 5099.8f), new Vector3(5394.1f, 0, 5030.1f) };
+
+	public static KingstonJamaica Start(Airport airport = Airport.KingstonJamaica, GameManager.TrafficPattern pattern = GameManager.TrafficPattern.PatternA,
+		GameMode mode = GameMode.continuousPlay, int seed = 1)
+	{
+		if (PlayerPrefs.path == "PlayerPrefs.txt") PlayerPrefs.path = Path.GetTempFileName();
+		Random.InitState(seed);
+		GameManager.airport = airport;
+		GameManager.trafficPattern = pattern;
+		GameManager.gameMode = mode;
+		GameManager.forMobile = false;
+		Player.Start("Game");
+		Player.Execute("place TowerCam 5000 60 3000");
+		return GameObject.Find("Airport").GetComponent<KingstonJamaica>();
+	}
+
+	/// <summary>Kingston Jamaica's runway 30 with its arrival at the real gates, and the first frame run.</summary>
+	public static KingstonJamaica Kingston30()
+	{
+		var airport = Start();
+		Layout.Arrival("Arr_30_N", Threshold30, 292.5f, -1, KingstonGates, 22.5f);
+		EngineLoop.Step();
+		return airport;
+	}
+
+	/// <summary>The first arrival in the air, once traffic has brought one.</summary>
+	public static Aircraft Arrival(KingstonJamaica airport)
+	{
+		System.Func<Aircraft> first = () => airport.aircraftScriptList.FirstOrDefault(a => a.gameObject.activeSelf && a.arrivalOrDeparture == ArrivalOrDeparture.arrival && a.airborne);
+		RunUntil(() => first() != null, 5);
+		return first();
+	}
+
+	public static void Click(Aircraft aircraft, string command = "click")
+	{
+		var p = Camera.main.WorldToScreenPoint(aircraft.transform.position);
+		Player.Execute($"{command} {p.x.ToString(System.Globalization.CultureInfo.InvariantCulture)} {p.y.ToString(System.Globalization.CultureInfo.InvariantCulture)}");
+	}
+
+	/// <summary>Runs frames until the condition holds or the seconds are up.</summary>
+	public static bool RunUntil(System.Func<bool> condition, float seconds)
+	{
+		for (float t = 0; t < seconds; t += EngineLoop.frameLength)
+		{
+			if (condition()) return true;
+			EngineLoop.Step();
+		}
+		return condition();
+	}
+}
