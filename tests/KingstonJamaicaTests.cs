@@ -31,7 +31,7 @@ public class KingstonJamaicaTests
 	[Fact]
 	public void DepartureIsGivenItsRunwayPushesBackTakesOffAndLeaves()
 	{
-		var airport = Session.Kingston30();
+		var airport = Session.Kingston30(false);
 		var departure = airport.aircraftScriptList.First(a => a.gate == 1);
 		Layout.Departure("Dep_30_N", Session.Threshold30, 292.5f, departure, -1);
 		Session.Click(departure);

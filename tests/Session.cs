@@ -22,15 +22,17 @@ static class Session
 		GameManager.gameMode = mode;
 		GameManager.forMobile = false;
 		Player.Start("Game");
-		Player.Execute("place TowerCam 5000 60 3000");
+		Player.Execute("place TowerCam 5000 60 -2000");
 		return GameObject.Find("Airport").GetComponent<KingstonJamaica>();
 	}
 
-	/// <summary>Kingston Jamaica's runway 30 with its arrival at the real gates, and the first frame run.</summary>
-	public static KingstonJamaica Kingston30()
+	/// <summary>Kingston Jamaica's runway 30 with its arrival at the real gates (or, to watch departures alone,
+	/// with the arrival path far out of their way), and the first frame run.</summary>
+	public static KingstonJamaica Kingston30(bool arrivals = true)
 	{
 		var airport = Start();
-		Layout.Arrival("Arr_30_N", Threshold30, 292.5f, -1, KingstonGates, 22.5f);
+		if (arrivals) Layout.Arrival("Arr_30_N", Threshold30, 292.5f, -1, KingstonGates, 22.5f);
+		else Layout.Arrival("Arr_30_N", new Vector3(-20000, 0, 20000), 292.5f, -1);
 		EngineLoop.Step();
 		return airport;
 	}
@@ -58,5 +60,16 @@ static class Session
 			EngineLoop.Step();
 		}
 		return condition();
+	}
+}
+
+static class Select
+{
+	/// <summary>Waits for the last panel to close, then clicks the aircraft and runs the command on it.</summary>
+	public static void Command(Aircraft aircraft, string command)
+	{
+		Player.Execute("wait 0.2");
+		Session.Click(aircraft);
+		Player.Execute(command);
 	}
 }

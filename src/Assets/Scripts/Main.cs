@@ -282,7 +282,7 @@ public class Main : MonoBehaviour {
 			GameObject.Find ("Panel_Inbound/Panel/Faster").GetComponent<Button> ().interactable = true;
 			GameObject.Find ("Panel_Inbound/Panel/Slower").GetComponent<Button> ().interactable = true;
 			if (GameManager.airport == Airport.KingstonJamaica || GameManager.airport == Airport.Castlegar) {
-				GameObject.Find ("Panel_Inbound/Panel/Change Runway").SetActive (false);
+				GameObject.Find ("Panel_Inbound/Panel/Change Runway")?.SetActive (false);
 			}
 			switch (ac.speedAdjustment) {
 			case SpeedAdjustment.faster:
@@ -302,7 +302,7 @@ public class Main : MonoBehaviour {
 			GameObject.Find ("Panel_Inbound/Panel/Faster").GetComponent<Button> ().interactable = true;
 			GameObject.Find ("Panel_Inbound/Panel/Slower").GetComponent<Button> ().interactable = true;
 			if (GameManager.airport == Airport.KingstonJamaica || GameManager.airport == Airport.Castlegar) {
-				GameObject.Find ("Panel_Inbound/Panel/Change Runway").SetActive (false);
+				GameObject.Find ("Panel_Inbound/Panel/Change Runway")?.SetActive (false);
 			}
 			switch (ac.speedAdjustment) {
 			case SpeedAdjustment.faster:
