@@ -41,7 +41,7 @@ static class Layout
 			["pastHoldForOther"] = At(t, heading, 2000, 600 * side), ["turn2"] = At(t, heading, 2000, 750 * side),
 			["turn3"] = At(t, heading, 2000, 850 * side), ["turn4"] = At(t, heading, 2000, 950 * side),
 			["parkingQueue"] = At(t, heading, 2300, 700 * side),
-			["goAroundEndOfPath"] = At(t, heading, 6000, 0),
+			["goAroundEndOfPath"] = At(t, heading, 9000, 0),
 		};
 		var back = new Vector3(Mathf.Sin(gateHeading * Mathf.Deg2Rad), 0, Mathf.Cos(gateHeading * Mathf.Deg2Rad)) * -250;
 		for (int g = 1; g <= 9; g++)
@@ -52,26 +52,31 @@ static class Layout
 		PlaceAll(path, points);
 	}
 
-	/// <summary>A departure of the aircraft from its gate: pushed back, taxied to the threshold, off and away.</summary>
+	/// <summary>A departure of the aircraft from its gate: pushed back, taxied to the threshold (across the other
+	/// runway where it has one), off and away. Points a path reads beyond these share a neighbour's place.</summary>
 	public static void Departure(string path, Vector3 t, float heading, Aircraft aircraft, float side = 1, bool crossing = false)
 	{
 		var ac = aircraft.transform;
+		var pushback = ac.position - new Vector3(ac.forward.x, 0, ac.forward.z).normalized * 300;
 		var points = new Dictionary<string, Vector3>
 		{
-			["pushbackStop" + aircraft.gate] = ac.position - new Vector3(ac.forward.x, 0, ac.forward.z).normalized * 300,
-			["apronTurn1"] = At(t, heading, 1300, 800 * side), ["apronTurn2"] = At(t, heading, 1300, 800 * side),
-			["turn1"] = At(t, heading, 300, 700 * side), ["turn2"] = At(t, heading, 0, 600 * side),
-			["holdShortLine"] = At(t, heading, 0, 300 * side), ["pastHoldShortLine"] = At(t, heading, 0, 200 * side),
+			["turn1"] = At(t, heading, 300, 700 * side), ["holdShortLine"] = At(t, heading, 0, 300 * side), ["pastHoldShortLine"] = At(t, heading, 0, 200 * side),
 			["turnToLineUp"] = At(t, heading, 0, 100 * side), ["lineUp"] = At(t, heading, 120, 0),
 			["accelerate"] = At(t, heading, 250, 0), ["rotate_s"] = At(t, heading, 1500, 0), ["rotate_m"] = At(t, heading, 2000, 0),
 			["rotate_l"] = At(t, heading, 2500, 0), ["departureTurn"] = At(t, heading, 5000, 0),
 			["endOfPath1"] = At(t, heading, 8000, 1500), ["endOfPath2"] = At(t, heading, 8000, -1500),
 		};
+		for (int n = 1; n <= 9; n++) points["pushbackStop" + n] = pushback;
+		for (int n = 1; n <= 4; n++) points["apronTurn" + n] = At(t, heading, 1300, 800 * side);
+		for (int n = 2; n <= 5; n++) points["turn" + n] = At(t, heading, 0, 600 * side);
 		if (crossing)
 		{
 			points["makeAircraftATaxiShort"] = At(t, heading, 0, 520 * side);
-			points["holdForOther"] = At(t, heading, 0, 450 * side);
-			points["pastHoldForOther"] = At(t, heading, 0, 380 * side);
+			foreach (var n in new[] { "", "1", "2", "3" })
+			{
+				points["holdForOther" + n] = At(t, heading, 0, 450 * side);
+				points["pastHoldForOther" + n] = At(t, heading, 0, 380 * side);
+			}
 		}
 		PlaceAll(path, points);
 	}

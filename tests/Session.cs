@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -16,7 +17,7 @@ static class Session
 		GameMode mode = GameMode.continuousPlay, int seed = 1)
 	{
 		if (PlayerPrefs.path == "PlayerPrefs.txt") PlayerPrefs.path = Path.GetTempFileName();
-		Random.InitState(seed);
+		UnityEngine.Random.InitState(seed);
 		GameManager.airport = airport;
 		GameManager.trafficPattern = pattern;
 		GameManager.gameMode = mode;
@@ -45,11 +46,16 @@ static class Session
 		return first();
 	}
 
+	/// <summary>Brings the aircraft into the tower camera's view (as the player turns to it) and clicks it.</summary>
 	public static void Click(Aircraft aircraft, string command = "click")
 	{
-		var p = Camera.main.WorldToScreenPoint(aircraft.transform.position);
+		var a = aircraft.transform.position;
+		if (Camera.main.WorldToScreenPoint(a).z < 100) Player.Execute(FormattableString.Invariant($"place TowerCam {a.x} 60 {a.z - 3000}"));
+		var p = Camera.main.WorldToScreenPoint(a);
 		Player.Execute($"{command} {p.x.ToString(System.Globalization.CultureInfo.InvariantCulture)} {p.y.ToString(System.Globalization.CultureInfo.InvariantCulture)}");
 	}
+
+	public static string State(Aircraft ac) => FormattableString.Invariant($"{ac.flightPhase} {ac.instruction} {ac.transform.position} speed {ac.speed:F0}/{ac.speedAssigned:F0} next {ac.aircraftPath?.waypointList.FirstOrDefault()?.name} stop {ac.stopForTraffic} {ac.aircraftPath?.path}");
 
 	/// <summary>Runs frames until the condition holds or the seconds are up.</summary>
 	public static bool RunUntil(System.Func<bool> condition, float seconds)

@@ -253,20 +253,30 @@ namespace UnityEngine
 		}
 
 		// What the Inspector held: each null GameObject or engine Component field gets a blank placeholder named
-		// after it. A field of one of the game's script types stays null (a blank object holds no game script).
-		static void FillInspectorFields(MonoBehaviour mb)
+		// after it (under the given parent). A field of one of the game's script types stays null (a blank
+		// object holds no game script).
+		static void FillInspectorFields(Component mb, Transform parent = null)
 		{
 			if (mb.GetType().Assembly == typeof(EngineLoop).Assembly) return;
 			foreach (var f in SerializedFields(mb.GetType()))
 			{
-				if (f.IsInitOnly || f.GetValue(mb) as Object != null) continue;
-				if (f.FieldType == typeof(GameObject)) f.SetValue(mb, Placeholder(f.Name, null).gameObject);
+				if (f.IsInitOnly || f.IsNotSerialized || f.GetValue(mb) as Object != null) continue;
+				if (f.FieldType == typeof(GameObject)) f.SetValue(mb, Placeholder(f.Name, parent).gameObject);
 				else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && f.FieldType.Assembly == typeof(EngineLoop).Assembly)
 				{
-					var g = Placeholder(f.Name, null).gameObject;
+					var g = Placeholder(f.Name, parent).gameObject;
 					f.SetValue(mb, g.GetComponent(f.FieldType) ?? g.AddComponent(f.FieldType));
 				}
 			}
+		}
+
+		// A script asked of a placeholder (a prefab or a piece of art): it comes with what its Inspector held.
+		internal static Component AddToPlaceholder(GameObject g, Type t)
+		{
+			var c = g.Attach(t);
+			FillInspectorFields(c, g.transform);
+			if (g.activeInHierarchy) Wake(c);
+			return c;
 		}
 
 		// Instantiate: a deep copy of the object's tree and components; references inside the tree point at the copies.

@@ -78,7 +78,7 @@ namespace UnityEngine
 			if (was && !activeInHierarchy) EngineLoop.Deactivated(this);
 		}
 
-		Component Attach(Type t)
+		internal Component Attach(Type t)
 		{
 			var c = (Component)Activator.CreateInstance(t, true);
 			c.gameObject = this;
@@ -99,7 +99,7 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : class
 		{
 			foreach (var c in components) if (c is T t && !c.destroyed) return t;
-			if (placeholder && typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsAbstract) return AddComponent(typeof(T)) as T;
+			if (placeholder && typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsAbstract) return EngineLoop.AddToPlaceholder(this, typeof(T)) as T;
 			return null;
 		}
 		public Component GetComponent(Type t) => components.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);

@@ -387,7 +387,7 @@ public class Main : MonoBehaviour {
 				GameObject.Find ("Panel_RunwayChange/Panel/runwayC/Text").GetComponent<Text> ().text = ac.buttonCContent;
 				break;
 			case Airport.LosAngeles:
-				GameObject.Find ("Panel_RunwayChange/Panel/pilotCam").SetActive (false);
+				GameObject.Find ("Panel_RunwayChange/Panel/pilotCam")?.SetActive (false);
 				GameObject.Find ("Panel_RunwayChange/Panel/runwayA/Text").GetComponent<Text> ().text = ac.buttonAContent;
 				GameObject.Find ("Panel_RunwayChange/Panel/runwayB/Text").GetComponent<Text> ().text = ac.buttonBContent;
 				GameObject.Find ("Panel_RunwayChange/Panel/runwayC/Text").GetComponent<Text> ().text = ac.buttonCContent;
@@ -524,13 +524,13 @@ public class Main : MonoBehaviour {
 			GameObject.Find ("Panel_RequestingTaxi/Panel/runwayC/Text").GetComponent<Text> ().text = ac.buttonCContent;
 			break;
 		case Airport.LosAngeles:
-			GameObject.Find ("Panel_RequestingTaxi/Panel/pilotCam").SetActive (false);
-			GameObject.Find ("Panel_RequestingTaxi/Panel/runwayA").SetActive (true);
-			GameObject.Find ("Panel_RequestingTaxi/Panel/runwayD").SetActive (true);
+			GameObject.Find ("Panel_RequestingTaxi/Panel/pilotCam")?.SetActive (false);
+			GameObject.Find ("Panel_RequestingTaxi/Panel/runwayA")?.SetActive (true);
+			GameObject.Find ("Panel_RequestingTaxi/Panel/runwayD")?.SetActive (true);
 			if (GameManager.trafficPattern == GameManager.TrafficPattern.Southeast) {
 				if (ac.gate == 1 || ac.gate == 2 || ac.gate == 3 || ac.gate == 7 || ac.gate == 8 || ac.gate == 9) {
-					GameObject.Find ("Panel_RequestingTaxi/Panel/runwayA").SetActive (false);
-					GameObject.Find ("Panel_RequestingTaxi/Panel/runwayD").SetActive (false);
+					GameObject.Find ("Panel_RequestingTaxi/Panel/runwayA")?.SetActive (false);
+					GameObject.Find ("Panel_RequestingTaxi/Panel/runwayD")?.SetActive (false);
 				}
 			}
 			GameObject.Find ("Panel_RequestingTaxi/Panel/runwayA/Text").GetComponent<Text> ().text = ac.buttonAContent;
