@@ -15,7 +15,7 @@ public class KingstonJamaicaTests
 		PlayerPrefs.SetInt("settingsHaveBeenSaved", 1);
 		PlayerPrefs.SetFloat("trafficRate", 3f);
 		PlayerPrefs.SetFloat("weather", 1f);
-		var airport = Session.Kingston30();
+		var airport = Session.Kingston30(freshPrefs: false);
 		Player.Execute("wait 2");
 		Assert.Equal(30, airport.aircraftList.Count);
 		Assert.Equal(4, airport.aircraftScriptList.Count(a => a.flightPhase == FlightPhase.requestingTaxi && a.gameObject.activeSelf));

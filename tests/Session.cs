@@ -14,9 +14,9 @@ static class Session
 		{ new Vector3(4883.5f, 0, 5237.5f), new Vector3(5053.1f, 0, 5168.5f), new Vector3(5222.2f, 0, 5099.8f), new Vector3(5394.1f, 0, 5030.1f) };
 
 	public static KingstonJamaica Start(Airport airport = Airport.KingstonJamaica, GameManager.TrafficPattern pattern = GameManager.TrafficPattern.PatternA,
-		GameMode mode = GameMode.continuousPlay, int seed = 1)
+		GameMode mode = GameMode.continuousPlay, int seed = 1, bool freshPrefs = true)
 	{
-		if (PlayerPrefs.path == "PlayerPrefs.txt") PlayerPrefs.path = Path.GetTempFileName();
+		if (freshPrefs) PlayerPrefs.path = Path.GetTempFileName();
 		UnityEngine.Random.InitState(seed);
 		GameManager.airport = airport;
 		GameManager.trafficPattern = pattern;
@@ -29,9 +29,9 @@ static class Session
 
 	/// <summary>Kingston Jamaica's runway 30 with its arrival at the real gates (or, to watch departures alone,
 	/// with the arrival path far out of their way), and the first frame run.</summary>
-	public static KingstonJamaica Kingston30(bool arrivals = true)
+	public static KingstonJamaica Kingston30(bool arrivals = true, GameMode mode = GameMode.continuousPlay, bool freshPrefs = true)
 	{
-		var airport = Start();
+		var airport = Start(mode: mode, freshPrefs: freshPrefs);
 		if (arrivals) Layout.Arrival("Arr_30_N", Threshold30, 292.5f, -1, KingstonGates, 22.5f);
 		else Layout.Arrival("Arr_30_N", new Vector3(-20000, 0, 20000), 292.5f, -1);
 		EngineLoop.Step();
