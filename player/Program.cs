@@ -88,8 +88,11 @@ namespace UnityPlayer
 					break;
 				case "call": Call(a[1], a[2], a.Length > 3 ? rest(3) : null); break;
 				case "slider":
-					var slider = Lookup(string.Join(" ", a.Skip(1).Take(a.Length - 2)))?.GetComponents<Slider>().FirstOrDefault();
-					if (slider == null) Console.WriteLine("no slider at " + a[1]); else slider.value = F(a[a.Length - 1]);
+					string sliderPath = string.Join(" ", a.Skip(1).Take(a.Length - 2));
+					var slider = Lookup(sliderPath)?.GetComponents<Slider>().FirstOrDefault();
+					if (slider == null) { Console.WriteLine("no slider at " + sliderPath); break; }
+					slider.value = F(a[a.Length - 1]);
+					if (Scenes.sliders.TryGetValue(sliderPath, out var wired)) Call(wired.target, wired.method, null);
 					break;
 				case "show": if (a.Length > 1) ShowOne(rest(1)); else ShowAll(); break;
 				case "scene": EngineLoop.LoadScene(a[1]); break;

@@ -50,13 +50,35 @@ namespace UnityPlayer
 			return g;
 		}
 
-		static Camera MainCamera(string name, bool enabled, params Type[] components)
+		// A camera the player looks through, turned by a drag (CameraScriptSky).
+		static Camera MainCamera(string name, Transform parent, bool enabled, params Type[] components)
 		{
-			var g = Make(name, null, components);
+			var g = Make(name, parent, components);
 			g.tag = "MainCamera";
 			var camera = g.AddComponent<Camera>();
 			camera.enabled = enabled;
+			g.AddComponent<CameraScriptSky>();
 			return camera;
+		}
+
+		/// <summary>What a wired slider calls when it moves: its path, and the object and method it calls.</summary>
+		public static readonly Dictionary<string, (string target, string method)> sliders = new Dictionary<string, (string, string)>
+		{
+			["cameraSlider"] = ("Airport", "cameraZoom"),
+			["trafficRateSlider"] = ("TowerCam", "trafficRate"), ["aircraftTagsSlider"] = ("TowerCam", "aircraftTags"),
+			["swipeDirectionSlider"] = ("TowerCam", "swipeDirection"), ["towerHeightSlider"] = ("TowerCam", "towerHeightAdjust"),
+			["weatherSlider"] = ("TowerCam", "weather"), ["controlRoomSlider"] = ("TowerCam", "controlRoom"),
+			["commentsSlider"] = ("TowerCam", "comments"), ["musicVolumeSlider"] = ("TowerCam", "musicVolume"),
+			["soundsVolumeSlider"] = ("TowerCam", "soundsVolume"), ["voicesVolumeSlider"] = ("TowerCam", "voicesVolume"),
+		};
+
+		// A prefab (blank but for the scripts given, on children at the paths given): it sits under the
+		// inactive "Prefabs" object, so only its copies run.
+		static GameObject Prefab(string name, params (string path, Type script)[] parts)
+		{
+			var prefab = GameObject.Find("Prefabs/" + name);
+			foreach (var part in parts) (part.path == "" ? prefab : prefab.transform.Find(part.path).gameObject).AddComponent(part.script);
+			return prefab;
 		}
 
 		// The game scene: Main, the airport script (KingstonJamaica, for every airport) with the scripts it
@@ -64,9 +86,11 @@ namespace UnityPlayer
 		static void Game()
 		{
 			Make("main", null, typeof(Main));
-			var towerCam = MainCamera("TowerCam", true, typeof(AudioSource), typeof(Sounds));
-			var thresholdCam = MainCamera("ThresholdCam", false);
-			var godCam = MainCamera("GodCam", false);
+			var cameras = Make("Cameras").transform;
+			var towerCam = MainCamera("TowerCam", cameras, true, typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(AudioSource),
+				typeof(Sounds), typeof(Settings), typeof(MiniMap), typeof(MiniMapASDE));
+			var thresholdCam = MainCamera("ThresholdCam", cameras, false);
+			var godCam = MainCamera("GodCam", cameras, false);
 			var airportObject = Make("Airport", null, typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(AudioSource),
 				typeof(Sounds), typeof(clickScript), typeof(AircraftPanel), typeof(KingstonJamaica));
 			if (GameManager.gameMode == GameMode.fire || GameManager.gameMode == GameMode.largeFire) airportObject.AddComponent<ForestFire>();
@@ -82,6 +106,30 @@ namespace UnityPlayer
 			airport.counterCanvas = GameObject.Find("UI/Panels/Counter");
 			airport.trafficRateDisplay = GameObject.Find("UI/Panels/Traffic Rate");
 			airport.achievementNotification = Place("UI/Panels/achievementNotification", typeof(AchievementNotification)).GetComponent<AchievementNotification>();
+			airport.Original747 = Prefab("Original747", ("engines", typeof(SpinEngines)));
+			airport.blueDH8 = Prefab("blueDH8", ("model/props", typeof(SpinPropellers)));
+			airport.DH8C = Prefab("DH8C", ("model/props", typeof(SpinPropellersDH8C)));
+			airport.C172F = Prefab("C172F", ("", typeof(SpinPropeller_C172F)));
+			airport.CL215F = Prefab("CL215F", ("model", typeof(SpinPropellers_CL21)));
+			airport.CL215L = Prefab("CL215L", ("model", typeof(SpinPropellers_CL21)));
+			airport.DHC6F = Prefab("DHC6F", ("model", typeof(SpinPropellers_DHC6)));
+			var dhc6 = airport.DHC6F.GetComponentsInChildren<SpinPropellers_DHC6>(true)[0];
+			dhc6.aircraft = airport.DHC6F.GetComponent<Aircraft>();
+			var c172 = airport.C172F.GetComponent<SpinPropeller_C172F>();
+			foreach (var p in new MonoBehaviour[] { c172, dhc6, airport.blueDH8.GetComponentsInChildren<SpinPropellers>(true)[0], airport.DH8C.GetComponentsInChildren<SpinPropellersDH8C>(true)[0] })
+				foreach (var f in new[] { "propeller", "leftPropeller", "rightPropeller" })
+					p.GetType().GetField(f)?.SetValue(p, p.transform.Find(f).gameObject);
+			foreach (var debris in new[] { "debris320", "debris747", "debris757", "debris767", "debrisDH8", "debris_floater" })
+			{
+				var prefab = Prefab(debris, ("", typeof(Debris)));
+				prefab.transform.Find("piece1").GetComponent<Rigidbody>();
+				prefab.transform.Find("piece2").GetComponent<Rigidbody>();
+				typeof(KingstonJamaica).GetField(debris).SetValue(airport, prefab);
+			}
+			airport.explosion = Prefab("explosion");
+			GameObject.Find("Prefabs").SetActive(false);
+			Place("Lightning", typeof(Lightning));
+			Place("UI/Panels/CameraDrawer", typeof(CameraDrawer));
 			Place("UI", typeof(mobile_scenes_UI));
 			Place("UI/Panels/Settings/Panel", typeof(mobile_settings_start));
 
