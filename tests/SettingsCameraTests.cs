@@ -50,11 +50,11 @@ public class SettingsCameraTests
 		var tower = GameObject.Find("TowerCam").transform;
 		var miniMaps = tower.Cast<Transform>().Where(t => t.name == "MiniMapCamera").ToList();
 		Assert.Equal(2, miniMaps.Count);
-		Assert.True(miniMaps[0].GetComponent<Camera>().orthographic);
-		var mapTurn = miniMaps[0].rotation;
+		Assert.All(miniMaps, m => Assert.True(m.GetComponent<Camera>().orthographic && m.forward.y < -0.99f));
 		Player.Execute("drag 900 500 1000 500");
 		Assert.Equal(325f, tower.eulerAngles.y, 1);
-		Player.Execute("wait 0.1");
+		var mapTurn = miniMaps[0].rotation;
+		EngineLoop.Step();
 		Assert.True(Mathf.Abs(Quaternion.Dot(mapTurn, miniMaps[0].rotation)) < 0.999f);
 
 		GameManager.swipeDirection = SwipeDirection.reverse;
