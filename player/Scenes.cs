@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace UnityPlayer
 {
@@ -128,6 +129,15 @@ namespace UnityPlayer
 			}
 			airport.explosion = Prefab("explosion");
 			GameObject.Find("Prefabs").SetActive(false);
+			// The settings sliders start where a fresh install's settings are (Main.Start's defaults).
+			var settings = towerCam.GetComponent<Settings>();
+			foreach (var (field, value) in new[] { ("trafficRateSlider", 5f), ("aircraftTagsSlider", 1f), ("towerHeightSlider", 0.5f),
+				("musicVolumeSlider", 0.5f), ("soundsVolumeSlider", 0.5f), ("voicesVolumeSlider", 0.5f) })
+			{
+				var slider = GameObject.Find(field).AddComponent<Slider>();
+				slider.value = value;
+				typeof(Settings).GetField(field).SetValue(settings, slider);
+			}
 			Place("Lightning", typeof(Lightning));
 			Place("UI/Panels/CameraDrawer", typeof(CameraDrawer));
 			Place("UI", typeof(mobile_scenes_UI));

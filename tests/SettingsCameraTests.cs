@@ -62,11 +62,12 @@ public class SettingsCameraTests
 		Assert.Equal(0f, tower.eulerAngles.y, 1);
 
 		float panels = GameObject.Find("UI/Panels").transform.position.x;
+		bool fullScreen = GameManager.fullScreenOn; // kept for the whole run, as the H key left it
 		Player.Execute("key h");
-		Assert.True(GameManager.fullScreenOn);
-		Assert.Equal(panels - 6000, GameObject.Find("UI/Panels").transform.position.x);
+		Assert.Equal(!fullScreen, GameManager.fullScreenOn);
+		Assert.Equal(panels + (fullScreen ? 6000 : -6000), GameObject.Find("UI/Panels").transform.position.x);
 		Player.Execute("key h");
-		Assert.False(GameManager.fullScreenOn);
+		Assert.Equal(fullScreen, GameManager.fullScreenOn);
 
 		Player.Execute("call UI/Panels/CameraDrawer openDrawer");
 		Assert.Equal(50f, GameObject.Find("UI/Panels/CameraDrawer").transform.position.y);
