@@ -10,7 +10,7 @@ public class AmbientTests
 	[Fact]
 	public void CarFollowsItsWaypointsInOrderAndLoops()
 	{
-		Player.Start("Game");
+		Session.Start();
 		Player.Execute("place wpt1 0 0 0");
 		Player.Execute("place wpt1 (1) 40 0 0");
 		Player.Execute("place wpt1 (2) 40 0 40");
