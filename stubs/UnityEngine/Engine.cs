@@ -84,8 +84,7 @@ namespace UnityEngine
 		public int cullingMask = -1;
 
 		/// <summary>The enabled camera tagged MainCamera in the scene.</summary>
-		public static Camera main => EngineLoop.All().Select(t => t.gameObject)
-			.Where(g => g.tag == "MainCamera" && g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
+		public static Camera main => EngineLoop.cameras.FirstOrDefault(c => c.enabled && c.tag == "MainCamera" && c.gameObject.activeInHierarchy);
 
 		/// <summary>A perspective projection from the camera's transform and vertical field of view.</summary>
 		public Vector3 WorldToScreenPoint(Vector3 p)

@@ -15,6 +15,7 @@ namespace UnityEngine
 
 		public static readonly List<Transform> roots = new List<Transform>();
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+		internal static readonly List<Camera> cameras = new List<Camera>();
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<(Object obj, float time)> destroys = new List<(Object, float)>();
@@ -33,7 +34,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (var r in roots.ToList()) DestroyNow(r.gameObject);
-			roots.Clear(); behaviours.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); kept.Clear(); errors.Clear();
+			roots.Clear(); behaviours.Clear(); cameras.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); kept.Clear(); errors.Clear();
 			pendingScene = null; quitRequested = false; sceneName = "";
 			Time.Reset(); Input.Reset();
 		}
@@ -103,7 +104,11 @@ namespace UnityEngine
 			Call(mb, "Awake", null);
 		}
 
-		internal static void Register(Component c) { if (c is MonoBehaviour mb) behaviours.Add(mb); }
+		internal static void Register(Component c)
+		{
+			if (c is MonoBehaviour mb) behaviours.Add(mb);
+			if (c is Camera camera) cameras.Add(camera);
+		}
 
 		internal static void Activated(GameObject g)
 		{
@@ -207,6 +212,7 @@ namespace UnityEngine
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
 				if (c is MonoBehaviour mb) behaviours.Remove(mb);
+				if (c is Camera camera) cameras.Remove(camera);
 				return;
 			}
 			var g = (GameObject)obj;
