@@ -34,8 +34,10 @@ namespace UnityPlayer
 			string line;
 			while (!EngineLoop.quitRequested && (line = Console.ReadLine()) != null) Execute(line);
 			PlayerPrefs.Save();
-			return 0;
+			return refused ? 1 : 0;
 		}
+
+		static bool refused;
 
 		/// <summary>Every airport but Kingston Jamaica is sold: its game is played only once a purchase is recorded.</summary>
 		public static bool MayStart(string scene)
@@ -95,7 +97,10 @@ namespace UnityPlayer
 					if (Scenes.sliders.TryGetValue(sliderPath, out var wired)) Call(wired.target, wired.method, null);
 					break;
 				case "show": if (a.Length > 1) ShowOne(rest(1)); else ShowAll(); break;
-				case "scene": EngineLoop.LoadScene(a[1]); break;
+				case "scene":
+					if (MayStart(a[1])) EngineLoop.LoadScene(a[1]);
+					else EngineLoop.quitRequested = refused = true;
+					break;
 				default: Console.WriteLine("unknown command: " + line); break;
 			}
 		}
@@ -122,6 +127,10 @@ namespace UnityPlayer
 		{
 			var t = g.transform;
 			string s = EngineLoop.PathOf(t) + " active=" + g.activeInHierarchy + " position=" + t.position + " rotation=" + t.eulerAngles;
+			var selectable = g.GetComponents<Selectable>().FirstOrDefault();
+			if (selectable != null) s += " interactable=" + selectable.interactable;
+			var image = g.GetComponents<Image>().FirstOrDefault();
+			if (image != null) s += " alpha=" + image.canvasRenderer.GetAlpha() + (image.sprite == null ? "" : " sprite=" + image.sprite.rect.width + "x" + image.sprite.rect.height);
 			var text = g.GetComponents<Text>().FirstOrDefault();
 			return text != null ? s + " text=\"" + text.text.Replace("\n", "\\n") + "\"" : s;
 		}

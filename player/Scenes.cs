@@ -102,6 +102,9 @@ namespace UnityPlayer
 			airport.towerCam = towerCam.gameObject;
 			airport.thresholdCam = thresholdCam.gameObject;
 			airport.skyCam = godCam.gameObject;
+			// One tower cab and one set of radar overlays in the scene, shared by the scripts that move or hide them.
+			towerCam.GetComponent<Settings>().towerCab = airport.towerCab = GameObject.Find("towerCab");
+			airportObject.GetComponent<AircraftPanel>().radarOverlayDisplays = airport.radarOverlayDisplays = GameObject.Find("radarOverlayDisplays");
 			airport.settings = GameObject.Find("UI/Panels/Settings");
 			airport.popupGameOver = GameObject.Find("UI/Panels/PopupGameOver");
 			airport.counterCanvas = GameObject.Find("UI/Panels/Counter");
@@ -128,6 +131,14 @@ namespace UnityPlayer
 				typeof(KingstonJamaica).GetField(debris).SetValue(airport, prefab);
 			}
 			airport.explosion = Prefab("explosion");
+			// Each aircraft carries its pilot camera, a main camera of the scene (AircraftPanel.pilotCam looks through it).
+			foreach (var plane in ("Original747 Red747 Arc757 Peak757 Revolven757 blueDH8 redDH8 Original767 BlueStar767 SlamJet767 OriginalA320 redA320 B787a B787b A380a A380b A380c " +
+				"C172F DHC6F DHC2F CL215F DHC3F DH8C DH8C2 Concorde DC10 DC6 B737 B737max GLF4 SW4 BER2 CL215L MD80a MD80b MD11a MD11b B777a").Split(' '))
+			{
+				var field = typeof(KingstonJamaica).GetField(plane);
+				if (field.GetValue(airport) == null) field.SetValue(airport, Prefab(plane));
+				((GameObject)field.GetValue(airport)).transform.Find("PilotCam").gameObject.tag = "MainCamera";
+			}
 			GameObject.Find("Prefabs").SetActive(false);
 			// The settings sliders start where a fresh install's settings are (Main.Start's defaults).
 			var settings = towerCam.GetComponent<Settings>();

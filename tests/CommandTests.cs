@@ -26,6 +26,14 @@ public class CommandTests
 		float baseX = arrival.aircraftPath.finalLb.x;
 		Select.Command(arrival, "key e");
 		Assert.NotEqual(baseX, arrival.aircraftPath.finalLb.x);
+		Select.Command(arrival, "call Airport pilotCam");
+		var seen = arrival.transform.position;
+		Player.Execute("wait 1");
+		Assert.NotEqual(seen, arrival.transform.position);
+		Assert.Same(arrival.transform.Find("PilotCam").GetComponent<Camera>(), Camera.main);
+		Assert.Empty(EngineLoop.errors);
+		Player.Execute("call Airport toggleCameras 1");
+		Assert.Equal("TowerCam", Camera.main.name);
 
 		Assert.True(Session.RunUntil(() => arrival.flightPhase == FlightPhase.final, 120));
 		Select.Command(arrival, "key g");

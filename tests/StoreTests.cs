@@ -38,6 +38,11 @@ public class StoreTests
 		Assert.Equal(0, PlayerPrefs.GetInt("playerOwns_TorontoIsland"));
 		Assert.True(purchaser.TorontoIsland_buy.activeSelf);
 		Assert.Empty(EngineLoop.errors);
+		GameManager.airport = Airport.TorontoIsland;
+		Player.Execute("scene Game");
+		GameManager.airport = Airport.KingstonJamaica;
+		Assert.Equal("ChooseLevel", EngineLoop.sceneName);
+		Assert.True(EngineLoop.quitRequested);
 	}
 
 	[Fact]
