@@ -94,7 +94,6 @@ namespace UnityPlayer
 					var slider = Lookup(sliderPath)?.GetComponents<Slider>().FirstOrDefault();
 					if (slider == null) { Console.WriteLine("no slider at " + sliderPath); break; }
 					slider.value = F(a[a.Length - 1]);
-					if (Scenes.sliders.TryGetValue(sliderPath, out var wired)) Call(wired.target, wired.method, null);
 					break;
 				case "show": if (a.Length > 1) ShowOne(rest(1)); else ShowAll(); break;
 				case "scene":

@@ -62,17 +62,6 @@ namespace UnityPlayer
 			return camera;
 		}
 
-		/// <summary>What a wired slider calls when it moves: its path, and the object and method it calls.</summary>
-		public static readonly Dictionary<string, (string target, string method)> sliders = new Dictionary<string, (string, string)>
-		{
-			["cameraSlider"] = ("Airport", "cameraZoom"),
-			["trafficRateSlider"] = ("TowerCam", "trafficRate"), ["aircraftTagsSlider"] = ("TowerCam", "aircraftTags"),
-			["swipeDirectionSlider"] = ("TowerCam", "swipeDirection"), ["towerHeightSlider"] = ("TowerCam", "towerHeightAdjust"),
-			["weatherSlider"] = ("TowerCam", "weather"), ["controlRoomSlider"] = ("TowerCam", "controlRoom"),
-			["commentsSlider"] = ("TowerCam", "comments"), ["musicVolumeSlider"] = ("TowerCam", "musicVolume"),
-			["soundsVolumeSlider"] = ("TowerCam", "soundsVolume"), ["voicesVolumeSlider"] = ("TowerCam", "voicesVolume"),
-		};
-
 		// A prefab (blank but for the scripts given, on children at the paths given): it sits under the
 		// inactive "Prefabs" object, so only its copies run.
 		static GameObject Prefab(string name, params (string path, Type script)[] parts)
@@ -140,15 +129,23 @@ namespace UnityPlayer
 				((GameObject)field.GetValue(airport)).transform.Find("PilotCam").gameObject.tag = "MainCamera";
 			}
 			GameObject.Find("Prefabs").SetActive(false);
-			// The settings sliders start where a fresh install's settings are (Main.Start's defaults).
+			// The settings sliders start where a fresh install's settings are (Main.Start's defaults), then each
+			// is wired to the method it calls when its value changes (its On Value Changed).
 			var settings = towerCam.GetComponent<Settings>();
-			foreach (var (field, value) in new[] { ("trafficRateSlider", 5f), ("aircraftTagsSlider", 1f), ("towerHeightSlider", 0.5f),
-				("musicVolumeSlider", 0.5f), ("soundsVolumeSlider", 0.5f), ("voicesVolumeSlider", 0.5f) })
+			foreach (var (field, value, wired) in new (string, float, Action)[] { ("trafficRateSlider", 5f, settings.trafficRate),
+				("aircraftTagsSlider", 1f, settings.aircraftTags), ("swipeDirectionSlider", 0f, settings.swipeDirection),
+				("towerHeightSlider", 0.5f, settings.towerHeightAdjust), ("weatherSlider", 0f, settings.weather),
+				("controlRoomSlider", 0f, settings.controlRoom), ("commentsSlider", 0f, settings.comments),
+				("musicVolumeSlider", 0.5f, settings.musicVolume), ("soundsVolumeSlider", 0.5f, settings.soundsVolume),
+				("voicesVolumeSlider", 0.5f, settings.voicesVolume) })
 			{
 				var slider = GameObject.Find(field).AddComponent<Slider>();
 				slider.value = value;
 				typeof(Settings).GetField(field).SetValue(settings, slider);
+				slider.onValueChanged.AddListener(v => wired());
 			}
+			airport.cameraSlider = GameObject.Find("cameraSlider").AddComponent<Slider>();
+			airport.cameraSlider.onValueChanged.AddListener(v => airport.cameraZoom());
 			Place("Lightning", typeof(Lightning));
 			Place("UI/Panels/CameraDrawer", typeof(CameraDrawer));
 			Place("UI", typeof(mobile_scenes_UI));

@@ -39,6 +39,8 @@ public class SettingsCameraTests
 		Assert.Equal(0.2f, GameManager.musicVol);
 		Assert.True(GameObject.Find("Airport").GetComponent<KingstonJamaica>().towerCab.activeSelf);
 		Assert.Equal(0.75f, GameObject.Find("TowerCam").GetComponent<Settings>().towerHeightSlider.value);
+		Assert.Equal(300f, GameObject.Find("TowerCam").transform.position.y);
+		Assert.Equal(0.4f, GameObject.Find("main").GetComponent<Main>().rain.RainIntensity);
 		Assert.Empty(EngineLoop.errors);
 	}
 

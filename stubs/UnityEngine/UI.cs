@@ -1,4 +1,7 @@
 // Stand-in for UnityEngine.UI: the UI components keep the values the game sets; nothing is drawn.
+using System;
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public class Canvas : Behaviour { }
@@ -46,6 +49,17 @@ namespace UnityEngine.UI
 
 	public class Slider : Selectable
 	{
-		public float minValue, maxValue = 1f, value;
+		public float minValue, maxValue = 1f;
+		float current;
+		/// <summary>What the slider is wired to (its On Value Changed): run whenever its value changes, also when a script sets it.</summary>
+		public readonly SliderEvent onValueChanged = new SliderEvent();
+		public float value { get => current; set { if (current == value) return; current = value; onValueChanged.Invoke(value); } }
+
+		public class SliderEvent
+		{
+			readonly List<Action<float>> listeners = new List<Action<float>>();
+			public void AddListener(Action<float> call) => listeners.Add(call);
+			internal void Invoke(float value) { foreach (var call in listeners) call(value); }
+		}
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.WWW: a real HTTP GET; a coroutine that yields it resumes when it is done.
-// Its texture is the downloaded image's size (decoded by StbImageSharp); bytes that are no image give none.
+// Its texture is the downloaded image's size (decoded by StbImageSharp); bytes that are no image (a failed
+// download among them) give Unity's small 8 x 8 question-mark texture.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -26,7 +27,7 @@ namespace UnityEngine
 			get
 			{
 				try { var image = ImageResult.FromMemory(bytes); return new Texture2D(image.Width, image.Height); }
-				catch (Exception) { return null; }
+				catch (Exception) { return new Texture2D(8, 8); }
 			}
 		}
 		public string error => download.IsFaulted ? download.Exception.InnerException.Message : null;
