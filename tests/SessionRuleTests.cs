@@ -30,11 +30,19 @@ public class SessionRuleTests
 		Player.Execute("wait 4");
 		Assert.Equal("A CRASH HAS ENDED YOUR SHIFT", airport.gameOverTitleText.text);
 		Assert.Equal(0f, Time.timeScale);
+		var young = airport.aircraftScriptList.First(a => a.gameObject.activeSelf && a.replayPositionList.Count < 500);
 		Player.Execute("call Airport replay");
 		Assert.True(departure.gameObject.activeSelf);
 		Assert.Equal(departure.replayPositionList[0], departure.transform.position);
+		Assert.Equal(young.replayPositionList[0], young.transform.position);
 		Player.Execute("wait 5");
 		Assert.Equal(departure.replayPositionList[150], departure.transform.position);
+		Assert.True(Session.RunUntil(() => airport.replayFrameCount == 500, 15));
+		EngineLoop.Step();
+		Assert.Equal(young.replayPositionList.Last(), young.transform.position);
+		Assert.Equal(2, EngineLoop.All().Count(t => t.name == "explosion(Clone)"));
+		Assert.True(Session.RunUntil(() => airport.popupGameOver.activeSelf, 6));
+		Assert.Empty(EngineLoop.errors);
 	}
 
 	[Fact]

@@ -73,8 +73,12 @@ public class SettingsCameraTests
 
 		Player.Execute("call UI/Panels/CameraDrawer openDrawer");
 		Assert.Equal(50f, GameObject.Find("UI/Panels/CameraDrawer").transform.position.y);
+		Player.Execute("drag 900 500 1000 500");
+		Assert.Equal(0f, tower.eulerAngles.y, 1);
 		Player.Execute("call UI/Panels/CameraDrawer openDrawer");
 		Assert.Equal(-400f, GameObject.Find("UI/Panels/CameraDrawer").transform.position.y);
+		Player.Execute("drag 900 500 1000 500");
+		Assert.Equal(35f, tower.eulerAngles.y, 1);
 		GameManager.swipeDirection = SwipeDirection.normal;
 		Assert.Empty(EngineLoop.errors);
 	}

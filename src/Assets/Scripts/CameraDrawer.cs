@@ -28,7 +28,7 @@ public class CameraDrawer : MonoBehaviour {
         else
         {
             
-            drawerOpen = true;
+            main.cameraDrawerActive = drawerOpen = true;
             targetYPos = 50 * GameManager.screenResAdjustment;
             Vector3 newPos = this.transform.position;
             newPos.y = targetYPos;
@@ -40,7 +40,7 @@ public class CameraDrawer : MonoBehaviour {
 
     public void closeDrawer()
     {
-        drawerOpen = false;
+        main.cameraDrawerActive = drawerOpen = false;
         targetYPos = -400 * GameManager.screenResAdjustment;
 
         Vector3 newPos = this.transform.position;

@@ -469,8 +469,9 @@ public class Aircraft : MonoBehaviour {
         while (airportScript.replayFrameCount < 500) {
             Debug.Log("replayPositionList.Count " + replayPositionList.Count + " airportScript.replayFrameCount " + airportScript.replayFrameCount);
 
-            transform.position = replayPositionList[airportScript.replayFrameCount];
-            transform.rotation = replayRotationList[airportScript.replayFrameCount];
+            int frame = airportScript.replayFrameCount - 500 + replayPositionList.Count;
+            transform.position = replayPositionList[frame < 0 ? 0 : frame];
+            transform.rotation = replayRotationList[frame < 0 ? 0 : frame];
             yield return null;
         }
         Debug.Log(arrayPos + " aircraft replay done");
