@@ -86,7 +86,10 @@ namespace UnityPlayer
 					Input.ReleaseButton(0); Frame();
 					break;
 				case "place":
-					GameObject.Find(string.Join(" ", a.Skip(1).Take(a.Length - 4))).transform.position = new Vector3(F(a[a.Length - 3]), F(a[a.Length - 2]), F(a[a.Length - 1]));
+					string placePath = string.Join(" ", a.Skip(1).Take(a.Length - 4));
+					var placed = GameObject.Find(placePath);
+					if (placed == null) { Console.WriteLine("nothing at " + placePath); break; }
+					placed.transform.position = new Vector3(F(a[a.Length - 3]), F(a[a.Length - 2]), F(a[a.Length - 1]));
 					break;
 				case "call": Call(a[1], a[2], a.Length > 3 ? rest(3) : null); break;
 				case "slider":

@@ -23,6 +23,12 @@ public class AmbientTests
 			if (seen.Count == 0 || seen[seen.Count - 1] != car.currentTargetWaypoint) seen.Add(car.currentTargetWaypoint);
 		}
 		Assert.Equal(new[] { 0, 1, 2, 3, 0, 1 }, seen.GetRange(0, 6));
+		var output = new System.IO.StringWriter();
+		var console = System.Console.Out;
+		System.Console.SetOut(output);
+		try { Player.Execute("place UI/Panels/PopupGameOver 1 2 3"); }
+		finally { System.Console.SetOut(console); }
+		Assert.Contains("nothing at UI/Panels/PopupGameOver", output.ToString());
 		Assert.Empty(EngineLoop.errors);
 	}
 }
@@ -33,6 +39,7 @@ public class AmbientPiecesTests
 	public void PropellersSpinAudienceAnimatesLineJoinsAndDebrisFlies()
 	{
 		var airport = Session.Start(Airport.Vancouver);
+		for (int i = 0; i < 20; i++) new GameObject("Fan" + i, typeof(Animation)).transform.SetParent(GameObject.Find("Audience").transform);
 		Player.Execute("place Line/origin 10 0 0");
 		Player.Execute("place Line/destination 30 0 5");
 		Player.Execute("wait 1");
@@ -42,7 +49,9 @@ public class AmbientPiecesTests
 		Player.Execute("wait 2");
 		Assert.Contains(parts, t => Mathf.Abs(Quaternion.Dot(t.localRotation, before[parts.IndexOf(t)])) < 0.999f);
 
-		Assert.All(GameObject.Find("Audience").GetComponentsInChildren<Animation>(), a => Assert.Equal("idle", a.playing));
+		var audience = GameObject.Find("Audience").GetComponentsInChildren<Animation>();
+		Assert.All(audience, a => Assert.Contains(a.playing, new[] { "idle", "celebration" }));
+		Assert.Contains(audience, a => a.playing == "celebration");
 		var line = GameObject.Find("Line").GetComponent<LineRenderer>();
 		var drawLine = GameObject.Find("Line").GetComponent<DrawLine>();
 		Assert.Equal(drawLine.origin.position, line.GetPosition(0));

@@ -89,6 +89,11 @@ public class CommandTests
 		Assert.True(arrival.showAlternateTagInfo);
 		Session.Click(arrival, "rclick");
 		Assert.False(arrival.showAlternateTagInfo);
+		Player.Execute("wait 0.2");
+		var gone = Camera.main.WorldToScreenPoint(arrival.transform.position);
+		arrival.removeExpiredAircraft();
+		Player.Execute(System.FormattableString.Invariant($"click {gone.x} {gone.y}"));
+		Assert.Null(airport.main.aircraftWithOpenPanel);
 
 		Player.Execute("wait 0.2");
 		var waiting = airport.aircraftScriptList.Where(a => a.flightPhase == FlightPhase.requestingTaxi).OrderBy(a => a.timeStartedWaitingAtGate).First();

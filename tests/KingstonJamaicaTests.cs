@@ -68,6 +68,36 @@ public class KingstonJamaicaTests
 		Assert.Equal(1, arrival.gate);
 		Assert.True(GateManager.gate1.taken);
 		Assert.True(Session.RunUntil(() => arrival.flightPhase == FlightPhase.requestingTaxi, 30));
+
+		var bridge = airport.gateList[4].GetComponent<GateHeightScript>();
+		bridge.gateAngle = -30;
+		bridge.ChangeDoorState();
+		Player.Execute("wait 4");
+		for (int frame = 0; frame < 30; frame++)
+		{
+			EngineLoop.Step();
+			Assert.Equal(330f, bridge.transform.localEulerAngles.y, 0);
+		}
+		Assert.Empty(EngineLoop.errors);
+	}
+
+	[Fact]
+	public void ArrivalStartsOnItsDownwindAbeamTheRunwayAndPassesUpAPointItCannotTurnTo()
+	{
+		var airport = Session.Start();
+		var spawn = new Vector3(6643f, 0, 2660f);
+		Layout.Arrival("Arr_30_N", spawn - Layout.At(Vector3.zero, 292.5f, -1500, 4000), 292.5f);
+		EngineLoop.Step();
+		var arrival = Session.Arrival(airport);
+		Assert.Equal(FlightPhase.downWind, arrival.flightPhase);
+		Assert.Equal("ld", arrival.aircraftPath.waypointList[0].name);
+
+		// 200 east of its next point and 20 degrees off the bearing to it, inside its cone: it goes on to the point after
+		var next = arrival.aircraftPath.waypointList[0];
+		arrival.transform.position = new Vector3(next.x + 200, next.y, next.z);
+		arrival.heading = arrival.headingAssigned = 290;
+		EngineLoop.Step();
+		Assert.Equal("lb", arrival.aircraftPath.waypointList[0].name);
 		Assert.Empty(EngineLoop.errors);
 	}
 }

@@ -46,6 +46,29 @@ public class SessionRuleTests
 	}
 
 	[Fact]
+	public void PairAboveTheCircuitLeavesTheNextPairsChecked()
+	{
+		var airport = Session.Kingston30();
+		Player.Execute("slider trafficRateSlider 10");
+		System.Func<System.Collections.Generic.List<Aircraft>> arrivals = () => airport.aircraftScriptList.Where(a => a.gameObject.activeSelf && a.airborne).ToList();
+		Assert.True(Session.RunUntil(() => arrivals().Count == 4, 200));
+		var a = arrivals();
+		// checked first: two arrivals side by side above 500; then two side by side below it
+		for (int frame = 0; frame < 4; frame++)
+		{
+			a[0].transform.position = new Vector3(-30000, 600, -30000);
+			a[1].transform.position = new Vector3(-30000, 600, -29990);
+			a[2].transform.position = new Vector3(-20000, 100, -20000);
+			a[3].transform.position = new Vector3(-20000, 100, -19990);
+			EngineLoop.Step();
+		}
+		Assert.Equal(1, Stats.sessionMishaps);
+		Assert.False(a[3].gameObject.activeSelf);
+		Assert.True(a[0].gameObject.activeSelf);
+		Assert.Empty(EngineLoop.errors);
+	}
+
+	[Fact]
 	public void EachGameModeCountsAndEnds()
 	{
 		var airport = Session.Start(mode: GameMode.move100);
@@ -95,10 +118,12 @@ public class SessionRuleTests
 		var fighters = airport.aircraftScriptList.Where(a => a.fireFighter).ToList();
 		Assert.Equal(5, fighters.Count);
 		Assert.Equal(35, airport.aircraftList.Count);
+		Assert.True(GateManager.gate6.taken && GateManager.gate7.taken && GateManager.gate8.taken);
 		float start = ForestFire.fireIntensity;
 		Player.Execute("wait 10");
 		Assert.True(ForestFire.fireIntensity > start);
 		Assert.Equal(15, ForestFire.fireList.Count(f => f.activeSelf));
+		PlayerPrefs.SetFloat("regfireExtinguishTime", 100000 - 5); // a 5 second record
 		fighters[0].drop();
 		Assert.NotNull(GameObject.Find("instantiatedDrop(Clone)"));
 		for (int i = 0; i < 16; i++) ForestFire.decreaseFire(fighters[0].aircraftType);
@@ -106,11 +131,22 @@ public class SessionRuleTests
 		Player.Execute("wait 2");
 		Assert.True(ForestFire.notification_extinguished);
 		Assert.Equal(1, PlayerPrefs.GetInt("achievement_fire30"));
+		Assert.Equal(100000f - 5, PlayerPrefs.GetFloat("regfireExtinguishTime"));
 		Player.Execute("wait 7");
 		Assert.Equal("THE FIRE HAS BEEN EXTINGUISHED!", airport.gameOverTitleText.text);
 		Player.Execute("call Airport quitSceneFunction");
 		Player.Execute("wait 0.1");
 		Assert.Empty(ForestFire.fireList);
+
+		Session.Start(Airport.Castlegar, mode: GameMode.largeFire);
+		Player.Execute("wait 10");
+		PlayerPrefs.SetFloat("largefireExtinguishTime", 100000 - 5);
+		while (ForestFire.fireIntensity > 0) ForestFire.decreaseFire(AircraftType.DC10);
+		Player.Execute("wait 2");
+		Assert.True(ForestFire.notification_extinguished);
+		Assert.Equal(100000f - 5, PlayerPrefs.GetFloat("largefireExtinguishTime"));
+		Player.Execute("call Airport quitSceneFunction");
+		Player.Execute("wait 0.1");
 		Assert.Empty(EngineLoop.errors);
 	}
 
@@ -134,6 +170,9 @@ public class SessionRuleTests
 		Assert.Equal(1234f, PlayerPrefs.GetFloat("localHighScore_KingstonJamaica_continuousPlay_1"));
 		Player.Execute("wait 0.1");
 		Assert.Equal("Intro", EngineLoop.sceneName);
+		var music = EngineLoop.All().First(t => t.name == "IntroMusic").GetComponent<AudioSource>();
+		Assert.True(music.isPlaying);
+		Assert.NotNull(music.clip);
 	}
 
 	[Fact]

@@ -95,6 +95,16 @@ public class StoreTests
 			Assert.Equal(5f, image.sprite.rect.width);
 			Assert.Equal(3f, image.sprite.rect.height);
 			Assert.Empty(EngineLoop.errors);
+
+			server.Stop(); // nothing answers now
+			Player.Start("NewProductImage");
+			script = GameObject.Find("NewProductImage").GetComponent<DownloadNewProductImage>();
+			typeof(DownloadNewProductImage).GetField("url", BindingFlags.NonPublic | BindingFlags.Instance)
+				.SetValue(script, "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/newGameImage.png");
+			image = script.GetComponent<Image>();
+			for (int frame = 0; frame < 200 && image.sprite == null; frame++) { EngineLoop.Step(); Task.Delay(10).Wait(); }
+			Assert.Null(image.sprite);
+			Assert.Empty(EngineLoop.errors);
 		}
 		finally { server.Stop(); }
 	}

@@ -11,11 +11,14 @@ public class DownloadNewProductImage : MonoBehaviour {
 
 	
 	IEnumerator LoadImage (string loadedURL) {
-		Texture2D temp = new Texture2D(0, 0);
+		Texture2D temp;
 		
-		WWW www = new WWW (loadedURL);
+		using WWW www = new WWW (loadedURL);
 		
 		yield return www;
+		if (!string.IsNullOrEmpty(www.error)) {
+			yield break;
+		}
 		
 		temp = www.texture;	
 		

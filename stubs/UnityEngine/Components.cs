@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine's components that draw, play or simulate (renderers, audio, lights, particles,
-// rigidbodies, animation, terrain): headless; they keep the values the game sets and nothing is drawn or played.
+// rigidbodies, animation, terrain) and Resources: headless; they keep the values the game sets and nothing is drawn or played.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -38,6 +38,12 @@ namespace UnityEngine
 	}
 
 	public class AudioClip : Object { }
+
+	// The sounds and art are not here: a resource is a blank asset named after its path.
+	public static class Resources
+	{
+		public static T Load<T>(string path) where T : Object, new() => new T { name = path };
+	}
 
 	public class AudioSource : Behaviour
 	{

@@ -8,7 +8,7 @@ public class Audience : MonoBehaviour {
 
         foreach (Animation anim in anims) 
         {
-            string randomAnim = names[Random.Range(0, 1)];
+            string randomAnim = names[Random.Range(0, names.Length)];
             anim.wrapMode = WrapMode.Loop;
             anim.GetComponent<Animation>().CrossFade(randomAnim);
             anim[randomAnim].time = Random.Range(0f, 3f);

@@ -120,6 +120,7 @@ public static class GameManager {
             GameObject musicObject = new GameObject("IntroMusic", typeof(AudioSource));
             Object.DontDestroyOnLoad(musicObject);
             introMusic = musicObject.GetComponent<AudioSource>();
+            introMusic.clip = Resources.Load<AudioClip>("IntroMusic");
             introMusic.loop = true;
         }
         introMusic.volume = musicVol;

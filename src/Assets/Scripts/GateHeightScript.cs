@@ -14,7 +14,7 @@ public class GateHeightScript : MonoBehaviour {
 
     void Update() {
         float target = open ? gateAngle : 0f;
-        float y = Mathf.Lerp(transform.localEulerAngles.y, target, 2f * Time.deltaTime);
+        float y = Mathf.LerpAngle(transform.localEulerAngles.y, target, 2f * Time.deltaTime);
         transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, y, transform.localEulerAngles.z);
     }
 }

@@ -570,7 +570,7 @@ public class KingstonJamaica : AirportScript
                         }
                         else
                         {
-                            float oldTimeSeconds = 100000 - Stats.sessionTimeElapsed;
+                            float oldTimeSeconds = PlayerPrefs.GetFloat("regfireExtinguishTime");
                             PlayerPrefs.SetFloat("regfireExtinguishTime", oldTimeSeconds);
                         }
                     }
@@ -591,7 +591,7 @@ public class KingstonJamaica : AirportScript
                         }
                         else
                         {
-                            float oldTimeSeconds = 100000 - Stats.sessionTimeElapsed;
+                            float oldTimeSeconds = PlayerPrefs.GetFloat("largefireExtinguishTime");
                             PlayerPrefs.SetFloat("largefireExtinguishTime", oldTimeSeconds);
                         }
                     }
@@ -791,7 +791,7 @@ public class KingstonJamaica : AirportScript
             }
             else
             {
-                instantiateNumber = UnityEngine.Random.Range(1, 33);
+                instantiateNumber = UnityEngine.Random.Range(1, 32);
                 switch (instantiateNumber)
                 {
                     case 1:
@@ -1495,10 +1495,10 @@ public class KingstonJamaica : AirportScript
 
         if (radar != null)
         {
-            radar.transform.Rotate(0, 360f * Time.deltaTime, 0);
+            radar.transform.Rotate(0, 360f * 0.1f, 0);
         }
 
-        adjustSanitySlider(Time.deltaTime * 0.01f);
+        adjustSanitySlider(0.1f * 0.01f);
 
         updateTimeElapsedCounter();
 
@@ -2470,7 +2470,7 @@ public class KingstonJamaica : AirportScript
                         {
                             if (aircraftGameObjectA.transform.position.y > 500f || aircraftGameObjectB.transform.position.y > 500f)
                             {
-                                return;
+                                continue;
                             }
                             UnityEngine.Debug.Log("Crash: a " + aircraftScriptA.speed + " " + aircraftScriptA.flightPhase + " " + aircraftScriptA.aircraftType + " " + aircraftGameObjectA.transform.position.x + " " + aircraftGameObjectA.transform.position.y + " " + aircraftGameObjectA.transform.position.z
                                 + "; b " + aircraftScriptB.speed + " " + aircraftScriptB.flightPhase + " " + aircraftScriptB.aircraftType + " " + aircraftGameObjectB.transform.position.x + " " + aircraftGameObjectB.transform.position.y + " " + aircraftGameObjectB.transform.position.z);

@@ -99,40 +99,33 @@ public class Main : MonoBehaviour {
 			if (aircraftWithOpenPanel.flightPhase == FlightPhase.taxiOut || aircraftWithOpenPanel.flightPhase == FlightPhase.pastHoldLine)
 				aircraftWithOpenPanel.takeoff ();
 			closeAircraftPanel ();
-		}
-		if (Input.GetKeyUp("l")) {
+		} else if (Input.GetKeyUp("l")) {
 			if (aircraftWithOpenPanel.flightPhase == FlightPhase.taxiOut || aircraftWithOpenPanel.flightPhase == FlightPhase.pastHoldLine)
 				aircraftWithOpenPanel.lineUp ();
 			closeAircraftPanel ();
-		}
-		if (Input.GetKeyUp("h")) {
+		} else if (Input.GetKeyUp("h")) {
 			if (aircraftWithOpenPanel.flightPhase == FlightPhase.taxiOut)
 				aircraftWithOpenPanel.holdShortRunway ();
 			if (aircraftWithOpenPanel.flightPhase == FlightPhase.taxiShort)
 				aircraftWithOpenPanel.holdForOtherRunway ();
 			closeAircraftPanel ();
-		}
-		if (Input.GetKeyUp("c")) {
+		} else if (Input.GetKeyUp("c")) {
 			if (aircraftWithOpenPanel.flightPhase == FlightPhase.taxiShort)
 				aircraftWithOpenPanel.crossRunway ();
 			closeAircraftPanel ();
-		}
-		if (Input.GetKeyUp("f")) {
+		} else if (Input.GetKeyUp("f")) {
 			if (aircraftWithOpenPanel.flightPhase == FlightPhase.downWind || aircraftWithOpenPanel.flightPhase == FlightPhase.baseLeg || aircraftWithOpenPanel.flightPhase == FlightPhase.climbout || aircraftWithOpenPanel.flightPhase == FlightPhase.final || aircraftWithOpenPanel.flightPhase == FlightPhase.goAround || aircraftWithOpenPanel.flightPhase == FlightPhase.runwayChange)
 				aircraftWithOpenPanel.assignedFaster ();
 			closeAircraftPanel ();
-		}
-		if (Input.GetKeyUp("s")) {
+		} else if (Input.GetKeyUp("s")) {
 			if (aircraftWithOpenPanel.flightPhase == FlightPhase.downWind || aircraftWithOpenPanel.flightPhase == FlightPhase.baseLeg || aircraftWithOpenPanel.flightPhase == FlightPhase.climbout || aircraftWithOpenPanel.flightPhase == FlightPhase.final || aircraftWithOpenPanel.flightPhase == FlightPhase.goAround || aircraftWithOpenPanel.flightPhase == FlightPhase.runwayChange)
 				aircraftWithOpenPanel.assignedSlower ();
 			closeAircraftPanel ();
-		}
-		if (Input.GetKeyUp("g")) {
+		} else if (Input.GetKeyUp("g")) {
 			if (aircraftWithOpenPanel.flightPhase == FlightPhase.final)
 				aircraftWithOpenPanel.assignedGoAround ();
 			closeAircraftPanel ();
-		}
-		if (Input.GetKeyUp("e")) {
+		} else if (Input.GetKeyUp("e")) {
 			if (aircraftWithOpenPanel.flightPhase == FlightPhase.landingRoll)
 				aircraftWithOpenPanel.expediteOff ();
 			if (aircraftWithOpenPanel.flightPhase == FlightPhase.downWind || aircraftWithOpenPanel.flightPhase == FlightPhase.baseLeg)
@@ -259,12 +252,11 @@ public class Main : MonoBehaviour {
 			}
 		}
 
-		Text datatagText = activePlane.GetComponent<Aircraft>().aircraftLabel.transform.Find ("DataTagPanel/SuperText").GetComponent<Text>();
-		datatagText.color = new Color (0.64f, 0.87f, 0.57f);
-
 		if (panelIsOpen == true) {
 			return;
 		}
+		Text datatagText = activePlane.GetComponent<Aircraft>().aircraftLabel.transform.Find ("DataTagPanel/SuperText").GetComponent<Text>();
+		datatagText.color = new Color (0.64f, 0.87f, 0.57f);
 		panelIsOpen = true;
 		FlightPhase flightPhase = activePlane.GetComponent <Aircraft> ().flightPhase;
 		aircraftWithOpenPanel = null;

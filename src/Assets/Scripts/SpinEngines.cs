@@ -12,6 +12,6 @@ public class SpinEngines : MonoBehaviour
 
     void UpdateTest()
     {
-        transform.Rotate(0.0f, 0.0f, -1500.0f * Time.deltaTime);
+        transform.Rotate(0.0f, 0.0f, -1500.0f * 0.03f);
     }
 }

@@ -12,6 +12,6 @@ public class SpinEnginesY : MonoBehaviour
 
     void UpdateTest()
     {
-        transform.Rotate(0.0f, -1500.0f * Time.deltaTime, 0.0f);
+        transform.Rotate(0.0f, -1500.0f * 0.03f, 0.0f);
     }
 }

@@ -17,7 +17,7 @@ public class SpinPropeller : MonoBehaviour
 
     void UpdateTest()
     {
-        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * Time.deltaTime);
-        propeller.transform.Rotate(0.0f, 0.0f, speed * Time.deltaTime);
+        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * 0.03f);
+        propeller.transform.Rotate(0.0f, 0.0f, speed * 0.03f);
     }
 }

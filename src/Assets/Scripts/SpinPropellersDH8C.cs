@@ -19,8 +19,8 @@ public class SpinPropellersDH8C : MonoBehaviour
 
     void UpdateTest()
     {
-        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * Time.deltaTime);
-        leftPropeller.transform.Rotate(0.0f, speed * Time.deltaTime, 0.0f);
-        rightPropeller.transform.Rotate(0.0f, speed * Time.deltaTime, 0.0f);
+        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * 0.03f);
+        leftPropeller.transform.Rotate(0.0f, speed * 0.03f, 0.0f);
+        rightPropeller.transform.Rotate(0.0f, speed * 0.03f, 0.0f);
     }
 }

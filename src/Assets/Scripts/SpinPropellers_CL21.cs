@@ -21,8 +21,8 @@ public class SpinPropellers_CL21 : MonoBehaviour
 
     void UpdateTest()
     {
-        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * Time.deltaTime);
-        leftPropeller.transform.Rotate(0.0f, 0.0f, speed * Time.deltaTime);
-        rightPropeller.transform.Rotate(0.0f, 0.0f, speed * Time.deltaTime);
+        speed = Mathf.Lerp(speed, aircraft.targetPropSpeed, 0.1f * 0.03f);
+        leftPropeller.transform.Rotate(0.0f, 0.0f, speed * 0.03f);
+        rightPropeller.transform.Rotate(0.0f, 0.0f, speed * 0.03f);
     }
 }

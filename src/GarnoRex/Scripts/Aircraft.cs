@@ -1162,9 +1162,6 @@ public class Aircraft : MonoBehaviour {
         }
         instruction = Instruction.lineUp;
         sounds.transmissionQueue(voice, callsign, "line_up", runwayUsing);
-        if (!pushback) {
-            speedAssigned = taxiSpeed;
-        }
         taxiSpeed = 20;
         turnSpeed = 20;
         immediateTakeoffAssigned = false;
@@ -1173,6 +1170,9 @@ public class Aircraft : MonoBehaviour {
             taxiSpeed = 8;
             speedAssigned = 8;
             turnSpeed = 8;
+        }
+        if (!pushback) {
+            speedAssigned = taxiSpeed;
         }
     }
 

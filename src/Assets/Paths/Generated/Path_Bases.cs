@@ -102,7 +102,7 @@ public abstract class Path_Arrival : Path_Generated {
     // if the aircraft is cutting the corner of the approach, skip the downwind (and base) points
     public override void checkForCone() {
         aircraft.flightPhase = FlightPhase.downWind;
-        // how far the first turn is off the runway's alignment, wrapped around 360 into 0..180
+        // how far the bearing to final is off the runway's alignment, wrapped around 360 into 0..180
         float off = Mathf.Abs((directPoint(final) - runwayAlignment + 540f) % 360f - 180f);
         if (off < 60f) {
             waypointList.RemoveAt(0);

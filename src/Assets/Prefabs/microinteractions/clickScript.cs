@@ -191,6 +191,7 @@ public class clickScript : MonoBehaviour
     /// </summary>
     private void findClosestPlane()
     {
+        activePlane = null;
         for (int i = 0; i < activeAirport.aircraftList.Count; i++)
         {
             if (!activeAirport.aircraftList[i].activeSelf)

@@ -209,7 +209,7 @@ public class AircraftPath : MonoBehaviour {
 
                 //if more than 12 degrees off the waypoint heading, remove the waypoint and get ready for the next waypoint to take over
                 //differences above 348 degrees count as aligned, since they wrap around 360
-                if(Mathf.Abs(aircraft.heading - assignedAngle) > 12 && Mathf.Abs(aircraft.heading - assignedAngle) < 348) {
+                if(Mathf.Abs(aircraft.heading - fixDegrees(assignedAngle)) > 12 && Mathf.Abs(aircraft.heading - fixDegrees(assignedAngle)) < 348) {
                     waypointList.RemoveAt(0);
                 }
             }
@@ -1599,11 +1599,11 @@ public class AircraftPath : MonoBehaviour {
 
     public float directPoint(Waypoint waypoint) {
 
-        //rotate to active waypoint
-        float diffX = waypointList[0].x - gameObject.transform.position.x;
-        float diffZ = waypointList[0].z - gameObject.transform.position.z;
+        //rotate to the given waypoint
+        float diffX = waypoint.x - gameObject.transform.position.x;
+        float diffZ = waypoint.z - gameObject.transform.position.z;
         float assignedAngle = Mathf.Atan2(diffX, diffZ) * MATH180DIVPI;
-        aircraft.altitudeAssigned = waypointList[0].y;
+        aircraft.altitudeAssigned = waypoint.y;
 
         return fixDegrees(assignedAngle);
     }

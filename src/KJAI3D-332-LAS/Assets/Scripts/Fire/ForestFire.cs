@@ -253,7 +253,7 @@ public class ForestFire : MonoBehaviour
         radar.SetActive(false);
         aircraftScript.gate = 7;
         aircraftScript.apron = 2;
-        GateManager.gate6.taken = true;
+        GateManager.gate7.taken = true;
         ac.transform.position = new Vector3(AdjustPositionByAngle.adjustInstantiationX(1025.3f, aircraftScript.aircraftType, 90), 0, AdjustPositionByAngle.adjustInstantiationZ(-2478.4f, aircraftScript.aircraftType, 90));
         ac.transform.rotation = Quaternion.Euler(359.9f, 90, 0);
         aircraftScript.speed = aircraftScript.speedAssigned = 0; // need this
@@ -318,7 +318,7 @@ public class ForestFire : MonoBehaviour
         radar.SetActive(false);
         aircraftScript.gate = 8;
         aircraftScript.apron = 2;
-        GateManager.gate6.taken = true;
+        GateManager.gate8.taken = true;
         ac.transform.position = new Vector3(AdjustPositionByAngle.adjustInstantiationX(1025.3f, aircraftScript.aircraftType, 90), 0, AdjustPositionByAngle.adjustInstantiationZ(-2644f, aircraftScript.aircraftType, 90));
         ac.transform.rotation = Quaternion.Euler(359.9f, 90, 0);
         aircraftScript.speed = aircraftScript.speedAssigned = 0; // need this
