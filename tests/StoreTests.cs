@@ -84,12 +84,18 @@ public class StoreTests
 		try
 		{
 			PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "storetests-" + Guid.NewGuid() + ".txt");
-			Player.Start("NewProductImage");
-			var script = GameObject.Find("NewProductImage").GetComponent<DownloadNewProductImage>();
-			typeof(DownloadNewProductImage).GetField("url", BindingFlags.NonPublic | BindingFlags.Instance)
-				.SetValue(script, "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/newGameImage.png");
-			var image = script.GetComponent<Image>();
-			for (int frame = 0; frame < 300 && image.sprite == null; frame++) { EngineLoop.Step(); Task.Delay(10).Wait(); }
+			// The image screen, its download pointed at this server, run until it shows a sprite or the frames are up.
+			Image Download(int frames)
+			{
+				Player.Start("NewProductImage");
+				var script = GameObject.Find("NewProductImage").GetComponent<DownloadNewProductImage>();
+				typeof(DownloadNewProductImage).GetField("url", BindingFlags.NonPublic | BindingFlags.Instance)
+					.SetValue(script, "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/newGameImage.png");
+				var shown = script.GetComponent<Image>();
+				for (int frame = 0; frame < frames && shown.sprite == null; frame++) { EngineLoop.Step(); Task.Delay(10).Wait(); }
+				return shown;
+			}
+			var image = Download(300);
 			Assert.True(serve.Wait(5000));
 			Assert.NotNull(image.sprite);
 			Assert.Equal(5f, image.sprite.rect.width);
@@ -97,13 +103,7 @@ public class StoreTests
 			Assert.Empty(EngineLoop.errors);
 
 			server.Stop(); // nothing answers now
-			Player.Start("NewProductImage");
-			script = GameObject.Find("NewProductImage").GetComponent<DownloadNewProductImage>();
-			typeof(DownloadNewProductImage).GetField("url", BindingFlags.NonPublic | BindingFlags.Instance)
-				.SetValue(script, "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/newGameImage.png");
-			image = script.GetComponent<Image>();
-			for (int frame = 0; frame < 200 && image.sprite == null; frame++) { EngineLoop.Step(); Task.Delay(10).Wait(); }
-			Assert.Null(image.sprite);
+			Assert.Null(Download(200).sprite);
 			Assert.Empty(EngineLoop.errors);
 		}
 		finally { server.Stop(); }
