@@ -205,11 +205,11 @@ public class CameraScriptSky : MonoBehaviour
 		}
 		if (Input.GetKey("s"))
 		{
-			transform.position = transform.position + ((-transform.forward * 10));
+			transform.position = transform.position + (-transform.forward * 10);
 		}
 		if (Input.GetKey("a"))
 		{
-			transform.position = transform.position + ((-transform.right * 10));
+			transform.position = transform.position + (-transform.right * 10);
 		}
 		if (Input.GetKey("d"))
 		{

@@ -23,7 +23,6 @@ public class DownloadNewProductImage : MonoBehaviour {
 		temp = www.texture;	
 		
 		Sprite sprite = Sprite.Create(temp, new Rect(0, 0, temp.width, temp.height), new Vector2(0.5f, 0.5f));
-		Transform thumb = transform;
-		thumb.GetComponent<Image>().sprite = sprite;
+		GetComponent<Image>().sprite = sprite;
 	}
 }

@@ -61,7 +61,7 @@ public class Settings : MonoBehaviour
 	{
 		if (GameManager.gameMode != GameMode.buildingTraffic && GameManager.gameMode != GameMode.timeTrial) { //diable for these modalities because traffic is fixed
 			GameManager.busyness = Mathf.Round (trafficRateSlider.value);
-			trafficRateText.text = ("TRAFFIC RATE\n" + GameManager.busyness);
+			trafficRateText.text = "TRAFFIC RATE\n" + GameManager.busyness;
 		}
 	}
 

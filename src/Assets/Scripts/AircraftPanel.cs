@@ -10,10 +10,10 @@ public class AircraftPanel : MonoBehaviour {
 
 	void Start () {
 		main = GameObject.Find ("main").GetComponent<Main> ();
-		addClickScript ();
+		findClickScript ();
 	}
 
-	void addClickScript () {
+	void findClickScript () {
 		myClickScript = GetComponent<clickScript> ();
 	}
 

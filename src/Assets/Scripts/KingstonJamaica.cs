@@ -28,11 +28,11 @@ public class KingstonJamaica : AirportScript
     public GameObject radarOverlayDisplays;
     public AchievementNotification achievementNotification;
     public GameObject towerCab;                     // TowerCab Control Room camera object
-    public GameObject towerCam;                     // Control Tower 2DSurfacePinhole
-    public GameObject thresholdCam;                 // Threshold 2DSurfacePinhole
-    public GameObject skyCam;                       // 2DPinhole
-    public GameObject radarCam;                     // Radar 2DPinholeCam
-    public GameObject ASDECam;                      // ASDE 2DPinholeCam
+    public GameObject towerCam;                     // Control Tower camera
+    public GameObject thresholdCam;                 // Threshold camera
+    public GameObject skyCam;                       // Overhead camera
+    public GameObject radarCam;                     // Radar camera
+    public GameObject ASDECam;                      // ASDE camera
     public CanvasGroup gameOverCanvas;
     public CanvasGroup gameOverInternalCanvas;
     private string gameOverTitle;
@@ -506,9 +506,9 @@ public class KingstonJamaica : AirportScript
         Camera.main.fieldOfView = cameraSlider.value;
     }
 
-    private string convertTimeForDisplay(float temp)
+    private string convertTimeForDisplay(float storedTime)
     {
-        float tempTimeSeconds = (temp * -1) + 100000;
+        float tempTimeSeconds = (storedTime * -1) + 100000;
         float minutes = Mathf.Floor(tempTimeSeconds / 60);
         float seconds = Mathf.Floor(tempTimeSeconds % 60);
         string displayMinutes = minutes.ToString();
@@ -523,8 +523,7 @@ public class KingstonJamaica : AirportScript
             displayMinutes = minutes.ToString();
             displaySeconds = "00";
         }
-        string displayString = displayMinutes + ":" + displaySeconds;
-        return displayString;
+        return displayMinutes + ":" + displaySeconds;
     }
 
     public void checkNumPlanesWaiting()
@@ -2300,26 +2299,25 @@ public class KingstonJamaica : AirportScript
                 tempAircraft.airborne = false;
                 tempAircraft.timeStartedWaitingAtGate = Time.time;
 
-                Aircraft tempScript = tempAircraft;
-                tempScript.transform.Find("asdeGreen").GetComponent<MeshRenderer>().enabled = true;
-                tempScript.transform.Find("asde").GetComponent<MeshRenderer>().enabled = false;
-                tempScript.aircraftLabel = aircraftLabelList[i];
-                tempScript.aircraftLabelText = aircraftLabelList[i].transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
-                tempScript.aircraftLabelText.text = "READY";
+                tempAircraft.transform.Find("asdeGreen").GetComponent<MeshRenderer>().enabled = true;
+                tempAircraft.transform.Find("asde").GetComponent<MeshRenderer>().enabled = false;
+                tempAircraft.aircraftLabel = aircraftLabelList[i];
+                tempAircraft.aircraftLabelText = aircraftLabelList[i].transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
+                tempAircraft.aircraftLabelText.text = "READY";
 
                 DoorScript tempDoorScript = gateList[gate - 1].transform.Find("PivotArm").transform.GetComponent<DoorScript>();
                 tempDoorScript.open = false;
                 GateHeightScript tempGateHeightScript = gateList[gate - 1].transform.GetComponent<GateHeightScript>();
                 tempGateHeightScript.open = false;
-                tempGateHeightScript.gateAngle = tempScript.gateAngle;
+                tempGateHeightScript.gateAngle = tempAircraft.gateAngle;
 
                 JeepMotion tempJeepscript = jeepList[gate - 1].transform.GetComponent<JeepMotion>();
-                tempJeepscript.aircraft = tempScript;
+                tempJeepscript.aircraft = tempAircraft;
                 tempJeepscript.state = "connected";
                 tempJeepscript.enabled = true;
                 tempJeepscript.targetJeepWheelSpeed = -300f;
 
-                tempScript.targetPropSpeed = 1440f;
+                tempAircraft.targetPropSpeed = 1440f;
 
                 break;
             }
@@ -2459,7 +2457,7 @@ public class KingstonJamaica : AirportScript
 
                 else if (separation < conflictDistance)
                 {
-                    if ((Mathf.Abs(aircraftGameObjectA.transform.position.y - aircraftGameObjectB.transform.position.y) < verticalConflictDistance))
+                    if (Mathf.Abs(aircraftGameObjectA.transform.position.y - aircraftGameObjectB.transform.position.y) < verticalConflictDistance)
                     {
 
                         if (aircraftScriptA.crashed && aircraftScriptB.crashed)
@@ -2772,13 +2770,13 @@ public class KingstonJamaica : AirportScript
 
         foreach (Transform child in debris1.transform)
         {
-            child.gameObject.GetComponent<Rigidbody>().velocity = new Vector3(Mathf.Cos((-90f + aircraftScriptA.heading) * 0.017453292f) * aircraftScriptA.speed, 0f,
-                                                                                Mathf.Sin((90f - aircraftScriptA.heading) * 0.017453292f) * aircraftScriptA.speed);
+            child.gameObject.GetComponent<Rigidbody>().velocity = new Vector3(Mathf.Cos((-90f + aircraftScriptA.heading) * Mathf.Deg2Rad) * aircraftScriptA.speed, 0f,
+                                                                                Mathf.Sin((90f - aircraftScriptA.heading) * Mathf.Deg2Rad) * aircraftScriptA.speed);
         }
         foreach (Transform child in debris2.transform)
         {
-            child.gameObject.GetComponent<Rigidbody>().velocity = new Vector3(Mathf.Cos((-90f + aircraftScriptB.heading) * 0.017453292f) * aircraftScriptB.speed, 0f,
-                                                                                Mathf.Sin((90f - aircraftScriptB.heading) * 0.017453292f) * aircraftScriptB.speed);
+            child.gameObject.GetComponent<Rigidbody>().velocity = new Vector3(Mathf.Cos((-90f + aircraftScriptB.heading) * Mathf.Deg2Rad) * aircraftScriptB.speed, 0f,
+                                                                                Mathf.Sin((90f - aircraftScriptB.heading) * Mathf.Deg2Rad) * aircraftScriptB.speed);
         }
 
         Destroy(debris1, 15f);
@@ -2811,8 +2809,8 @@ public class KingstonJamaica : AirportScript
 
         if (GameManager.gameMode == GameMode.move100)
         {
-            float planesMovedCounter = 100f - Stats.sessionLandings - Stats.sessionTakeoffs;
-            counterValueText.text = planesMovedCounter.ToString();
+            float planesLeft = 100f - Stats.sessionLandings - Stats.sessionTakeoffs;
+            counterValueText.text = planesLeft.ToString();
         }
 
         GameManager.checkForAndSaveAchievements(this, MovementType.landing);
@@ -2826,8 +2824,8 @@ public class KingstonJamaica : AirportScript
 
         if (GameManager.gameMode == GameMode.move100)
         {
-            float planesMovedCounter = 100f - Stats.sessionLandings - Stats.sessionTakeoffs;
-            counterValueText.text = planesMovedCounter.ToString();
+            float planesLeft = 100f - Stats.sessionLandings - Stats.sessionTakeoffs;
+            counterValueText.text = planesLeft.ToString();
         }
 
         GameManager.checkForAndSaveAchievements(this, MovementType.takeoff);
@@ -3344,8 +3342,7 @@ public class KingstonJamaica : AirportScript
 
     public override void showTireSmoke(float xPos, float zPos)
     {
-        Vector3 temp = new Vector3(xPos, 20f, zPos);
-        tireSmoke.transform.position = temp;
+        tireSmoke.transform.position = new Vector3(xPos, 20f, zPos);
         tireSmoke.Play();
     }
 
@@ -3490,8 +3487,8 @@ public class KingstonJamaica : AirportScript
 
             foreach (Transform child in debris1.transform)
             {
-                child.gameObject.GetComponent<Rigidbody>().velocity = new Vector3(Mathf.Cos((-90f + aircraftScript.heading) * 0.017453292f) * aircraftScript.speed, 0f,
-                                                                                    Mathf.Sin((90f - aircraftScript.heading) * 0.017453292f) * aircraftScript.speed);
+                child.gameObject.GetComponent<Rigidbody>().velocity = new Vector3(Mathf.Cos((-90f + aircraftScript.heading) * Mathf.Deg2Rad) * aircraftScript.speed, 0f,
+                                                                                    Mathf.Sin((90f - aircraftScript.heading) * Mathf.Deg2Rad) * aircraftScript.speed);
             }
 
             Destroy(debris1, 15f);
@@ -3502,8 +3499,8 @@ public class KingstonJamaica : AirportScript
 
             foreach (Transform child in debris2.transform)
             {
-                child.gameObject.GetComponent<Rigidbody>().velocity = new Vector3(Mathf.Cos((-90f + aircraftScript.heading) * 0.017453292f) * aircraftScript.speed, 0f,
-                                                                                    Mathf.Sin((90f - aircraftScript.heading) * 0.017453292f) * aircraftScript.speed);
+                child.gameObject.GetComponent<Rigidbody>().velocity = new Vector3(Mathf.Cos((-90f + aircraftScript.heading) * Mathf.Deg2Rad) * aircraftScript.speed, 0f,
+                                                                                    Mathf.Sin((90f - aircraftScript.heading) * Mathf.Deg2Rad) * aircraftScript.speed);
             }
             Destroy(debris2, 15f);
         }

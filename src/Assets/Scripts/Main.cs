@@ -238,17 +238,17 @@ public class Main : MonoBehaviour {
 		} else {
 			posY = rightClickY - 150 * GameManager.screenResAdjustment;
 		}
-		var panelInstatiatePosition = new Vector2 (posX, posY);
+		var panelPosition = new Vector2 (posX, posY);
 		var panelPivot = new Vector2 (0.5f, 0.5f);
 		if (openOnRightClick) {
 			listOfAllPanels = new List <GameObject>();
-			GameObject[] array = { Panel_Inbound, Panel_FinalApproach, Panel_GoAround, Panel_RunwayChange, 
+			GameObject[] allPanels = { Panel_Inbound, Panel_FinalApproach, Panel_GoAround, Panel_RunwayChange, 
 				Panel_LandingRoll, Panel_TaxiIn, Panel_Loading, Panel_RequestingTaxi, Panel_TaxiOut, Panel_TaxiShort, Panel_PastHoldLine,
 				Panel_Takeoff, Panel_Climbout };
-			listOfAllPanels.AddRange (array);
+			listOfAllPanels.AddRange (allPanels);
 			for (int i = 0; i < listOfAllPanels.Count; i++) {
 				listOfAllPanels[i].transform.Find ("Panel").transform.localPosition = panelSpot;
-				listOfAllPanels[i].transform.position = panelInstatiatePosition;
+				listOfAllPanels[i].transform.position = panelPosition;
 			}
 		}
 

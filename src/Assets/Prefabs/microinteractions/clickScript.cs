@@ -221,10 +221,10 @@ public class clickScript : MonoBehaviour
     /// <summary>
     /// Distance on screen between two points, ignoring depth.
     /// </summary>
-    private float distance(Vector3 scrnPos, Vector3 clcPoint)
+    private float distance(Vector3 screenPos, Vector3 clickPoint)
     {
-        float dx = scrnPos.x - clcPoint.x;
-        float dy = scrnPos.y - clcPoint.y;
+        float dx = screenPos.x - clickPoint.x;
+        float dy = screenPos.y - clickPoint.y;
         return Mathf.Sqrt(dx * dx + dy * dy);
     }
 }

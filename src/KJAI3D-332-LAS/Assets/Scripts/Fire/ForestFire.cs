@@ -153,12 +153,12 @@ public class ForestFire : MonoBehaviour
         acPrefab = airportScript.CL215L;
         acInstantiatePosition = new Vector3(6643, 400f, 2660);
         acInstantiateRotation = Quaternion.Euler(350, 350, 0f);
-        GameObject ac = GameObject.Instantiate(acPrefab, acInstantiatePosition, acInstantiateRotation) as GameObject;
+        GameObject ac = GameObject.Instantiate(acPrefab, acInstantiatePosition, acInstantiateRotation);
         airportScript.aircraftList.Add(ac);
         ac.transform.parent = airportScript.aircraftParent.transform; // need this
         GameObject pilotCam = ac.transform.Find("PilotCam").gameObject;
-        Camera pilotCam_w = pilotCam.GetComponent<Camera>();
-        pilotCam_w.enabled = false;
+        Camera pilotCamera = pilotCam.GetComponent<Camera>();
+        pilotCamera.enabled = false;
         Aircraft aircraftScript = ac.GetComponent<Aircraft>();
         aircraftScript.fireFighter = true;
         aircraftScript.arrayPos = 30;
@@ -173,14 +173,14 @@ public class ForestFire : MonoBehaviour
         SetAircraftProperties.setAircraftProperties(aircraftScript);
 
         // Datatag
-        GameObject m_DataTag = GameObject.Instantiate(airportScript.acLabel, acInstantiatePosition, acInstantiateRotation) as GameObject; // need this
-        airportScript.aircraftLabelList.Add(m_DataTag);
-        m_DataTag.transform.SetParent(airportScript.aircraftParent.transform); // need this
-        Text dataTagText = m_DataTag.transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
+        GameObject dataTag = GameObject.Instantiate(airportScript.acLabel, acInstantiatePosition, acInstantiateRotation); // need this
+        airportScript.aircraftLabelList.Add(dataTag);
+        dataTag.transform.SetParent(airportScript.aircraftParent.transform); // need this
+        Text dataTagText = dataTag.transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
         dataTagText.text = "ARR\nRWY 30";
 
         
-        aircraftScript.aircraftLabel = m_DataTag; // need this
+        aircraftScript.aircraftLabel = dataTag; // need this
         aircraftScript.baseSoundVolume = 0f;
         aircraftScript.targetPropSpeed = 0f;
         // Get rid of radar
@@ -218,12 +218,12 @@ public class ForestFire : MonoBehaviour
         acPrefab = airportScript.BER2;
         acInstantiatePosition = new Vector3(6643, 400f, 2660);
         acInstantiateRotation = Quaternion.Euler(350, 350, 0f);
-        GameObject ac = GameObject.Instantiate(acPrefab, acInstantiatePosition, acInstantiateRotation) as GameObject;
+        GameObject ac = GameObject.Instantiate(acPrefab, acInstantiatePosition, acInstantiateRotation);
         airportScript.aircraftList.Add(ac);
         ac.transform.parent = airportScript.aircraftParent.transform; // need this
         GameObject pilotCam = ac.transform.Find("PilotCam").gameObject;
-        Camera pilotCam_w = pilotCam.GetComponent<Camera>();
-        pilotCam_w.enabled = false;
+        Camera pilotCamera = pilotCam.GetComponent<Camera>();
+        pilotCamera.enabled = false;
         Aircraft aircraftScript = ac.GetComponent<Aircraft>();
         aircraftScript.fireFighter = true;
         aircraftScript.arrayPos = 31;
@@ -238,14 +238,14 @@ public class ForestFire : MonoBehaviour
         SetAircraftProperties.setAircraftProperties(aircraftScript);
 
         // Datatag
-        GameObject m_DataTag = GameObject.Instantiate(airportScript.acLabel, acInstantiatePosition, acInstantiateRotation) as GameObject; // need this
-        airportScript.aircraftLabelList.Add(m_DataTag);
-        m_DataTag.transform.SetParent(airportScript.aircraftParent.transform); // need this
-        Text dataTagText = m_DataTag.transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
+        GameObject dataTag = GameObject.Instantiate(airportScript.acLabel, acInstantiatePosition, acInstantiateRotation); // need this
+        airportScript.aircraftLabelList.Add(dataTag);
+        dataTag.transform.SetParent(airportScript.aircraftParent.transform); // need this
+        Text dataTagText = dataTag.transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
         dataTagText.text = "ARR\nRWY 30";
 
         
-        aircraftScript.aircraftLabel = m_DataTag; // need this
+        aircraftScript.aircraftLabel = dataTag; // need this
         aircraftScript.baseSoundVolume = 0f;
         aircraftScript.targetPropSpeed = 0f;
         // Get rid of radar
@@ -283,12 +283,12 @@ public class ForestFire : MonoBehaviour
         acPrefab = airportScript.DC6;
         acInstantiatePosition = new Vector3(6643, 400f, 2660);
         acInstantiateRotation = Quaternion.Euler(350, 350, 0f);
-        GameObject ac = GameObject.Instantiate(acPrefab, acInstantiatePosition, acInstantiateRotation) as GameObject;
+        GameObject ac = GameObject.Instantiate(acPrefab, acInstantiatePosition, acInstantiateRotation);
         airportScript.aircraftList.Add(ac);
         ac.transform.parent = airportScript.aircraftParent.transform; // need this
         GameObject pilotCam = ac.transform.Find("PilotCam").gameObject;
-        Camera pilotCam_w = pilotCam.GetComponent<Camera>();
-        pilotCam_w.enabled = false;
+        Camera pilotCamera = pilotCam.GetComponent<Camera>();
+        pilotCamera.enabled = false;
         Aircraft aircraftScript = ac.GetComponent<Aircraft>();
         aircraftScript.fireFighter = true;
         aircraftScript.arrayPos = 32;
@@ -303,14 +303,14 @@ public class ForestFire : MonoBehaviour
         SetAircraftProperties.setAircraftProperties(aircraftScript);
 
         // Datatag
-        GameObject m_DataTag = GameObject.Instantiate(airportScript.acLabel, acInstantiatePosition, acInstantiateRotation) as GameObject; // need this
-        airportScript.aircraftLabelList.Add(m_DataTag);
-        m_DataTag.transform.SetParent(airportScript.aircraftParent.transform); // need this
-        Text dataTagText = m_DataTag.transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
+        GameObject dataTag = GameObject.Instantiate(airportScript.acLabel, acInstantiatePosition, acInstantiateRotation); // need this
+        airportScript.aircraftLabelList.Add(dataTag);
+        dataTag.transform.SetParent(airportScript.aircraftParent.transform); // need this
+        Text dataTagText = dataTag.transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
         dataTagText.text = "ARR\nRWY 30";
 
         
-        aircraftScript.aircraftLabel = m_DataTag; // need this
+        aircraftScript.aircraftLabel = dataTag; // need this
         aircraftScript.baseSoundVolume = 0f;
         aircraftScript.targetPropSpeed = 0f;
         // Get rid of radar
@@ -348,12 +348,12 @@ public class ForestFire : MonoBehaviour
         acPrefab = airportScript.DC6;
         acInstantiatePosition = new Vector3(6643, 400f, 2660);
         acInstantiateRotation = Quaternion.Euler(350, 350, 0f);
-        GameObject ac = GameObject.Instantiate(acPrefab, acInstantiatePosition, acInstantiateRotation) as GameObject;
+        GameObject ac = GameObject.Instantiate(acPrefab, acInstantiatePosition, acInstantiateRotation);
         airportScript.aircraftList.Add(ac);
         ac.transform.parent = airportScript.aircraftParent.transform; // need this
         GameObject pilotCam = ac.transform.Find("PilotCam").gameObject;
-        Camera pilotCam_w = pilotCam.GetComponent<Camera>();
-        pilotCam_w.enabled = false;
+        Camera pilotCamera = pilotCam.GetComponent<Camera>();
+        pilotCamera.enabled = false;
         Aircraft aircraftScript = ac.GetComponent<Aircraft>();
         aircraftScript.fireFighter = true;
         aircraftScript.arrayPos = 33;
@@ -368,14 +368,14 @@ public class ForestFire : MonoBehaviour
         SetAircraftProperties.setAircraftProperties(aircraftScript);
 
         // Datatag
-        GameObject m_DataTag = GameObject.Instantiate(airportScript.acLabel, acInstantiatePosition, acInstantiateRotation) as GameObject; // need this
-        airportScript.aircraftLabelList.Add(m_DataTag);
-        m_DataTag.transform.SetParent(airportScript.aircraftParent.transform); // need this
-        Text dataTagText = m_DataTag.transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
+        GameObject dataTag = GameObject.Instantiate(airportScript.acLabel, acInstantiatePosition, acInstantiateRotation); // need this
+        airportScript.aircraftLabelList.Add(dataTag);
+        dataTag.transform.SetParent(airportScript.aircraftParent.transform); // need this
+        Text dataTagText = dataTag.transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
         dataTagText.text = "ARR\nRWY 30";
 
         
-        aircraftScript.aircraftLabel = m_DataTag; // need this
+        aircraftScript.aircraftLabel = dataTag; // need this
         aircraftScript.baseSoundVolume = 0f;
         aircraftScript.targetPropSpeed = 0f;
         // Get rid of radar
@@ -442,12 +442,12 @@ public class ForestFire : MonoBehaviour
         acPrefab = airportScript.DC10;
         acInstantiatePosition = new Vector3(6643, 400f, 2660);
         acInstantiateRotation = Quaternion.Euler(350, 350, 0f);
-        GameObject ac = GameObject.Instantiate(acPrefab, acInstantiatePosition, acInstantiateRotation) as GameObject;
+        GameObject ac = GameObject.Instantiate(acPrefab, acInstantiatePosition, acInstantiateRotation);
         airportScript.aircraftList.Add(ac);
         ac.transform.parent = airportScript.aircraftParent.transform; // need this
         GameObject pilotCam = ac.transform.Find("PilotCam").gameObject;
-        Camera pilotCam_w = pilotCam.GetComponent<Camera>();
-        pilotCam_w.enabled = false;
+        Camera pilotCamera = pilotCam.GetComponent<Camera>();
+        pilotCamera.enabled = false;
         Aircraft aircraftScript = ac.GetComponent<Aircraft>();
         aircraftScript.fireFighter = true;
         aircraftScript.arrayPos = 34;
@@ -462,14 +462,14 @@ public class ForestFire : MonoBehaviour
         SetAircraftProperties.setAircraftProperties(aircraftScript);
 
         // Datatag
-        GameObject m_DataTag = GameObject.Instantiate(airportScript.acLabel, acInstantiatePosition, acInstantiateRotation) as GameObject; // need this
-        airportScript.aircraftLabelList.Add(m_DataTag);
-        m_DataTag.transform.SetParent(airportScript.aircraftParent.transform); // need this
-        Text dataTagText = m_DataTag.transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
+        GameObject dataTag = GameObject.Instantiate(airportScript.acLabel, acInstantiatePosition, acInstantiateRotation); // need this
+        airportScript.aircraftLabelList.Add(dataTag);
+        dataTag.transform.SetParent(airportScript.aircraftParent.transform); // need this
+        Text dataTagText = dataTag.transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
         dataTagText.text = "ARR\nRWY 30";
 
         
-        aircraftScript.aircraftLabel = m_DataTag; // need this
+        aircraftScript.aircraftLabel = dataTag; // need this
         aircraftScript.baseSoundVolume = 0f;
         aircraftScript.targetPropSpeed = 0f;
         // Get rid of radar
