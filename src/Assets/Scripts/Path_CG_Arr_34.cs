@@ -80,8 +80,7 @@ public class Path_CG_Arr_34 : AircraftPath
 
 		checkForCone ();
 
-		Waypoint[] temp = { final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, turn1, parkingQueue}; 
-		waypointList.AddRange (temp);
+		waypointList.AddRange (new Waypoint[] { final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, turn1, parkingQueue});
 
 		aircraft.elevation = 0f;
 		aircraft.apron = 1;

@@ -80,8 +80,7 @@ public class Path_CG_Arr_34_F : AircraftPath
 
 		checkForCone ();
 
-		Waypoint[] temp = { final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, turn1, turn2, turn3, parkingQueue}; 
-		waypointList.AddRange (temp);
+		waypointList.AddRange (new Waypoint[] { final, final2, final3, threshold, delayDeceleration, decelerateForExit, exit, turn1, turn2, turn3, parkingQueue});
 
 		aircraft.elevation = 0f;
 		aircraft.apron = 2;

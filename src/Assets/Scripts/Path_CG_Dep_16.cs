@@ -83,8 +83,7 @@ public class Path_CG_Dep_16 : AircraftPath
 		//pushback will be added after instantiation set gate is called
 		addGateWaypoints();
 
-		Waypoint[] temp = {turn1, turn2, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp, accelerate, rotate_s, rotate_m, rotate_l, departureTurn, endOfPath };
-		waypointList.AddRange (temp);
+		waypointList.AddRange (new Waypoint[] {turn1, turn2, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp, accelerate, rotate_s, rotate_m, rotate_l, departureTurn, endOfPath });
 
 		aircraft.runwayUsing = "15";
 		aircraft.runwayCrossing = "99C";

@@ -64,7 +64,7 @@ public class Path_CG_Dep_16_F : AircraftPath
 		pathPoint = GameObject.Find (path + "/drop").transform;
 		drop = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 		pathPoint = GameObject.Find (path + "/arrive").transform;
-		arrive = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);;
+		arrive = new Waypoint (pathPoint.position.x, aircraft.elevation, pathPoint.position.z, pathPoint.name);
 
 		if (UnityEngine.Random.value < 0.5f) {
 			endOfPath = endOfPath1;
@@ -78,9 +78,7 @@ public class Path_CG_Dep_16_F : AircraftPath
 		//pushback will be added after instantiation set gate is called
 		addGateWaypoints();
 
-		Waypoint[] temp = {turn1, turn2, turn3, turn4, turn5, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp, accelerate, rotate_s, rotate_m, rotate_l, crosswind, downwind, drop, arrive};
-
-		waypointList.AddRange (temp);
+		waypointList.AddRange (new Waypoint[] {turn1, turn2, turn3, turn4, turn5, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp, accelerate, rotate_s, rotate_m, rotate_l, crosswind, downwind, drop, arrive});
 
 		aircraft.runwayUsing = "15";
 		aircraft.runwayCrossing = "99C";

@@ -12,20 +12,20 @@ public class SetAircraftProperties : MonoBehaviour {
     /// pattern A, the second for pattern B. Departures are given the same numbers.
     /// </summary>
     private static string[] runways() {
-        bool a = GameManager.trafficPattern != GameManager.TrafficPattern.PatternB && GameManager.trafficPattern != GameManager.TrafficPattern.Southeast;
+        bool patternA = GameManager.trafficPattern != GameManager.TrafficPattern.PatternB && GameManager.trafficPattern != GameManager.TrafficPattern.Southeast;
         switch (GameManager.airport) {
-            case Airport.KingstonJamaica: return a ? new[] { "30" } : new[] { "12" };
-            case Airport.TorontoIsland: return a ? new[] { "15", "06", "08" } : new[] { "33", "24", "26" };
-            case Airport.RockyMountain: return a ? new[] { "21", "12L", "12R" } : new[] { "03", "30L", "30R" };
-            case Airport.LosAngeles: return a ? new[] { "25L", "25R", "24L", "24R" } : new[] { "07R", "07L", "06R", "06L" };
-            case Airport.Boston: return a ? new[] { "32", "33L", "27" } : new[] { "04L", "04R", "09" };
-            case Airport.LaGuardia: return a ? new[] { "22", "31" } : new[] { "04", "13" };
-            case Airport.Vancouver: return a ? new[] { "27", "35" } : new[] { "09", "17" };
-            default: return a ? new[] { "34" } : new[] { "16" };
+            case Airport.KingstonJamaica: return patternA ? new[] { "30" } : new[] { "12" };
+            case Airport.TorontoIsland: return patternA ? new[] { "15", "06", "08" } : new[] { "33", "24", "26" };
+            case Airport.RockyMountain: return patternA ? new[] { "21", "12L", "12R" } : new[] { "03", "30L", "30R" };
+            case Airport.LosAngeles: return patternA ? new[] { "25L", "25R", "24L", "24R" } : new[] { "07R", "07L", "06R", "06L" };
+            case Airport.Boston: return patternA ? new[] { "32", "33L", "27" } : new[] { "04L", "04R", "09" };
+            case Airport.LaGuardia: return patternA ? new[] { "22", "31" } : new[] { "04", "13" };
+            case Airport.Vancouver: return patternA ? new[] { "27", "35" } : new[] { "09", "17" };
+            default: return patternA ? new[] { "34" } : new[] { "16" };
         }
     }
 
-    private static string code() {
+    private static string pathClassPrefix() {
         return "Path_" + airportCodes[(int)GameManager.airport];
     }
 
@@ -94,7 +94,7 @@ public class SetAircraftProperties : MonoBehaviour {
         ac.transform.position = new Vector3(6643f, 400f, 2660f);
         ac.transform.rotation = Quaternion.Euler(350f, 350f, 0f);
         string[] names = runways();
-        string className = code() + "_Arr_" + names[Random.Range(0, names.Length)];
+        string className = pathClassPrefix() + "_Arr_" + names[Random.Range(0, names.Length)];
         switch (GameManager.airport) {
             case Airport.KingstonJamaica:
                 className += names[0] == "12" && Random.value < 0.5f ? "_S" : "_N";
@@ -118,7 +118,7 @@ public class SetAircraftProperties : MonoBehaviour {
             ac.aircraftPath.destroyPath();
         }
         string[] names = runways();
-        string className = code() + "_Dep_" + names[Mathf.Clamp(ac.departureRunway, 1, names.Length) - 1];
+        string className = pathClassPrefix() + "_Dep_" + names[Mathf.Clamp(ac.departureRunway, 1, names.Length) - 1];
         switch (GameManager.airport) {
             case Airport.KingstonJamaica:
                 className += ac.apron == 2 ? "_S" : "_N";

@@ -313,7 +313,7 @@ public class Aircraft : MonoBehaviour {
     [System.NonSerialized]
     public bool turningSteeplyForRunwayChange;
     [System.NonSerialized]
-    public bool initializeAircraft;
+    public bool aircraftInitialized;
     [System.NonSerialized]
     public int arrayPos;
     [System.NonSerialized]
@@ -377,7 +377,7 @@ public class Aircraft : MonoBehaviour {
         tagLineRight = aircraftLabel.transform.Find("DataTagPanel/line_right").gameObject;
         changeArrowDirection(ArrowDirection.down);
         dataTagPanelBox = aircraftLabel.transform.Find("DataTagPanel/box").GetComponent<Image>();
-        initializeAircraft = true;
+        aircraftInitialized = true;
         main = GameObject.Find("main").GetComponent<Main>();
         aircraftLabelText = aircraftLabel.transform.Find("DataTagPanel/SuperText").GetComponent<Text>();
         altitudeAssigned = elevation;
@@ -778,8 +778,7 @@ public class Aircraft : MonoBehaviour {
         Vector3 screenPos;
         float distance;
         float size, sizeTweak;
-        Vector3 aircraftPos = gameObject.transform.position;
-        screenPos = Camera.main.WorldToScreenPoint(aircraftPos);
+        screenPos = Camera.main.WorldToScreenPoint(gameObject.transform.position);
         distance = screenPos.z;
         sizeTweak = 30f;
         size = 22000f / distance + sizeTweak;
@@ -1057,9 +1056,9 @@ public class Aircraft : MonoBehaviour {
         if (flightPhaseAtGoAround != FlightPhase.final) {
             float wayPX = aircraftPath.final3.x - gameObject.transform.position.x;
             float wayPZ = aircraftPath.final3.z - gameObject.transform.position.z;
-            float wayP = Mathf.Atan2(wayPX, wayPZ) * 57.3f; //57.3 is approximately 180/pi = degrees/radian conversion
-            wayP = aircraftPath.fixDegrees(wayP);
-            float angle = Mathf.Abs(wayP - aircraftPath.runwayAlignment);
+            float bearingToFinal3 = Mathf.Atan2(wayPX, wayPZ) * 57.3f; //57.3 is approximately 180/pi = degrees/radian conversion
+            bearingToFinal3 = aircraftPath.fixDegrees(bearingToFinal3);
+            float angle = Mathf.Abs(bearingToFinal3 - aircraftPath.runwayAlignment);
 
             List<Waypoint> tempList = new List<Waypoint>();
             print("runway change angle is " + angle);
@@ -2139,7 +2138,7 @@ public class Aircraft : MonoBehaviour {
     public void resetAircraft() {
         transform.Find("asdeGreen").GetComponent<MeshRenderer>().enabled = false;
         transform.Find("asde").GetComponent<MeshRenderer>().enabled = true;
-        if (!initializeAircraft) {
+        if (!aircraftInitialized) {
             Start();
         }
         descentSpeed = -15f;
@@ -2214,8 +2213,7 @@ public class Aircraft : MonoBehaviour {
     public float getDistance(Waypoint waypoint) {
         float waypointX = waypoint.x - gameObject.transform.position.x;
         float waypointZ = waypoint.z - gameObject.transform.position.z;
-        float distance = Mathf.Sqrt(waypointX * waypointX + waypointZ * waypointZ);
-        return distance;
+        return Mathf.Sqrt(waypointX * waypointX + waypointZ * waypointZ);
     }
 
     public void toggleTag() {
@@ -2235,7 +2233,7 @@ public class Aircraft : MonoBehaviour {
 
     public void drop() {
         if (fireFighter) {
-            ParticleSystem ps = (ParticleSystem)Instantiate(instantiatedDrop, transform.Find("drop").transform.position, transform.Find("drop").transform.rotation, gameObject.transform);
+            ParticleSystem ps = Instantiate(instantiatedDrop, transform.Find("drop").transform.position, transform.Find("drop").transform.rotation, gameObject.transform);
             ps.GetComponent<ParticleSystem>().Play();
             Destroy(ps.gameObject, 5f);
         }

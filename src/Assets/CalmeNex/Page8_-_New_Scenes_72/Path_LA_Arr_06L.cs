@@ -119,7 +119,7 @@ public class Path_LA_Arr_06L : AircraftPath {
       addNearestCircuitPointsToList();
       checkForCone();
       
-      Waypoint[] myWaypoints2 = { final,
+      Waypoint[] myWaypoints = { final,
                      final2,
                      final3,
                      threshold,
@@ -132,7 +132,7 @@ public class Path_LA_Arr_06L : AircraftPath {
                      turn1,
                      turn2,
                      parkingQueue };
-      waypointList.AddRange(myWaypoints2);
+      waypointList.AddRange(myWaypoints);
     }
 
     aircraft.elevation = 0;

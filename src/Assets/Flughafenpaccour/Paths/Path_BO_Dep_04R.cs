@@ -121,8 +121,7 @@ public class Path_BO_Dep_04R : AircraftPath {
 
 		waypointList = new List<Waypoint>();
 		addGateWaypoints();
-		Waypoint[] nl = {turn1, turn2, turn3, turn4, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp, accelerate, rotate_s, rotate_m, rotate_l, departureTurn, endOfPath};
-		waypointList.AddRange(nl);
+		waypointList.AddRange(new Waypoint[] {turn1, turn2, turn3, turn4, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp, accelerate, rotate_s, rotate_m, rotate_l, departureTurn, endOfPath});
 		//set runways aircraft is using
 		aircraft.runwayUsing = "04R";
 		aircraft.runwayCrossing = "99C";

@@ -120,8 +120,7 @@ public class Path_BO_Dep_09 : AircraftPath {
 
 		waypointList = new List<Waypoint>();
 		addGateWaypoints();
-		Waypoint[] nl = {turn1, turn2, turn3, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp, accelerate, rotate_s, rotate_m, rotate_l, departureTurn, endOfPath};
-		waypointList.AddRange(nl);
+		waypointList.AddRange(new Waypoint[] {turn1, turn2, turn3, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp, accelerate, rotate_s, rotate_m, rotate_l, departureTurn, endOfPath});
 		//set runways aircraft is using
 		aircraft.runwayUsing = "09";
 		aircraft.runwayCrossing = "99C";

@@ -1,8 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-// the body shared by the generated paths: reading their points from the scene
-public abstract class Path_Generated : AircraftPath {
+// the body shared by the arrival, departure and go-around paths: reading their points from the scene
+public abstract class Path_Base : AircraftPath {
 
     // a point of this path at its own height (circuit points, pushback stops)
     protected Waypoint point(string name) {
@@ -18,7 +18,7 @@ public abstract class Path_Generated : AircraftPath {
 }
 
 // an arrival: circuit, final, landing, taxi in (crossing a runway unless crossing is "99C"), and a gate of its apron
-public abstract class Path_Arrival : Path_Generated {
+public abstract class Path_Arrival : Path_Base {
 
     protected int firstGate, lastGate, apronTurnGate;
     protected float gateAngle;
@@ -118,7 +118,7 @@ public abstract class Path_Arrival : Path_Generated {
 }
 
 // a departure: pushback, taxi out (crossing a runway unless crossing is "99C"), line up, takeoff and climb out
-public abstract class Path_Departure : Path_Generated {
+public abstract class Path_Departure : Path_Base {
 
     protected int firstGate, lastGate;
 
@@ -188,7 +188,7 @@ public abstract class Path_Departure : Path_Generated {
 }
 
 // a go-around: climb out to the end of the arrival's path
-public abstract class Path_GoAround : Path_Generated {
+public abstract class Path_GoAround : Path_Base {
 
     protected void goAround(string arrival, float alignment, string runway) {
         base.Go();

@@ -86,8 +86,7 @@ public class Path_BO_Dep_27 : AircraftPath
         }
         waypointList = new List<Waypoint>();
         addGateWaypoints();
-        Waypoint[] nl = { turn1, turn2, turn3, holdForOther, pastHoldForOther, turn4, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp, accelerate, rotate_s, rotate_m, rotate_l, departureTurn, endOfPath };
-        waypointList.AddRange(nl);
+        waypointList.AddRange(new Waypoint[] { turn1, turn2, turn3, holdForOther, pastHoldForOther, turn4, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp, accelerate, rotate_s, rotate_m, rotate_l, departureTurn, endOfPath });
         aircraft.runwayUsing = "27";
         aircraft.runwayCrossing = "33L";
         aircraft.runwayCrossing2 = "---";

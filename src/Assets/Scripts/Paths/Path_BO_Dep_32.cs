@@ -98,8 +98,7 @@ public class Path_BO_Dep_32 : AircraftPath
         }
         waypointList = new List<Waypoint>();
         addGateWaypoints();
-        Waypoint[] nx = { turn1, turn2, turn3, turn4, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp, accelerate, rotate_s, rotate_m, rotate_l, departureTurn, endOfPath };
-        waypointList.AddRange(nx);
+        waypointList.AddRange(new Waypoint[] { turn1, turn2, turn3, turn4, holdShortLine, pastHoldShortLine, turnToLineUp, lineUp, accelerate, rotate_s, rotate_m, rotate_l, departureTurn, endOfPath });
         aircraft.runwayUsing = "32";
         aircraft.runwayCrossing = "99C";
         aircraft.runwayCrossing2 = "99C";

@@ -100,10 +100,9 @@ public class Path_BO_Dep_33L : AircraftPath
 		waypointList = new List<Waypoint>();
 		addGateWaypoints ();
 
-		Waypoint[] wpa = { turn1, turn2, turn3, turn4, holdForOther3, pastHoldForOther3, turn5, holdShortLine, 
+		waypointList.AddRange (new Waypoint[] { turn1, turn2, turn3, turn4, holdForOther3, pastHoldForOther3, turn5, holdShortLine, 
 							pastHoldShortLine, turnToLineUp, lineUp, accelerate,
-							rotate_s, rotate_m, rotate_l, departureTurn, endOfPath };
-		waypointList.AddRange (wpa);
+							rotate_s, rotate_m, rotate_l, departureTurn, endOfPath });
 
 		aircraft.runwayUsing = "33L";
 		aircraft.runwayCrossing = "27";

@@ -89,11 +89,10 @@ public class Path_CG_Arr_16 : AircraftPath
 		addNearestCircuitPointsToList ();
 		checkForCone ();
 
-		Waypoint[] wpb = { 
+		waypointList.AddRange (new Waypoint[] { 
 			final, final2, final3, threshold, delayDeceleration,
 			decelerateForExit, exit, turn1, parkingQueue
-		};
-		waypointList.AddRange (wpb);
+		});
 
 		aircraft.elevation = 0;
 

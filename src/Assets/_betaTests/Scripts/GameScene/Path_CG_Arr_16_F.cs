@@ -87,11 +87,10 @@ public class Path_CG_Arr_16_F : AircraftPath
 		addNearestCircuitPointsToList ();
 		checkForCone ();
 
-		Waypoint[] wpc = { 
+		waypointList.AddRange (new Waypoint[] { 
 			final, final2, final3, threshold, delayDeceleration,
 			decelerateForExit, exit, turn1, turn2, turn3, parkingQueue
-		};
-		waypointList.AddRange (wpc);
+		});
 
 		aircraft.elevation = 0;
 

@@ -1084,7 +1084,7 @@ public class AircraftPath : MonoBehaviour {
                         main.refreshPanel(aircraft.gameObject);
                         if(aircraft.aircraftType != AircraftType.C172F && aircraft.aircraftType != AircraftType.CL215F && aircraft.aircraftType != AircraftType.DHC2F
                             && aircraft.aircraftType != AircraftType.DHC3F && aircraft.aircraftType != AircraftType.DHC6F) {
-                            aircraft.airportScript.showTireSmoke( base.transform.position.x, base.transform.position.z);
+                            aircraft.airportScript.showTireSmoke( transform.position.x, transform.position.z);
                         }
                         aircraft.airportScript.adjustScore(aircraft.aircraftScore);
                         aircraft.airportScript.adjustTakeoffs(1);
