@@ -23,12 +23,7 @@ public class AmbientTests
 			if (seen.Count == 0 || seen[seen.Count - 1] != car.currentTargetWaypoint) seen.Add(car.currentTargetWaypoint);
 		}
 		Assert.Equal(new[] { 0, 1, 2, 3, 0, 1 }, seen.GetRange(0, 6));
-		var output = new System.IO.StringWriter();
-		var console = System.Console.Out;
-		System.Console.SetOut(output);
-		try { Player.Execute("place UI/Panels/PopupGameOver 1 2 3"); }
-		finally { System.Console.SetOut(console); }
-		Assert.Contains("nothing at UI/Panels/PopupGameOver", output.ToString());
+		Assert.Contains("nothing at UI/Panels/PopupGameOver", Session.Output(() => Player.Execute("place UI/Panels/PopupGameOver 1 2 3")));
 		Assert.Empty(EngineLoop.errors);
 	}
 }

@@ -67,6 +67,17 @@ static class Session
 		}
 		return condition();
 	}
+
+	/// <summary>What the game and the player write to standard output while the action runs.</summary>
+	public static string Output(Action run)
+	{
+		var output = new StringWriter();
+		var console = Console.Out;
+		Console.SetOut(output);
+		try { run(); }
+		finally { Console.SetOut(console); }
+		return output.ToString();
+	}
 }
 
 static class Select

@@ -29,12 +29,8 @@ public class StoreTests
 	public void UnpaidPurchaseLeavesTheAirportLocked()
 	{
 		var purchaser = StartChooseLevel();
-		var output = new StringWriter();
-		var console = Console.Out;
-		Console.SetOut(output);
-		try { Player.Execute("call Purchaser Buy_toronto_island"); EngineLoop.Step(); }
-		finally { Console.SetOut(console); }
-		Assert.Contains("OnPurchaseFailed: FAIL. Product: 'toronto_island'", output.ToString());
+		string output = Session.Output(() => { Player.Execute("call Purchaser Buy_toronto_island"); EngineLoop.Step(); });
+		Assert.Contains("OnPurchaseFailed: FAIL. Product: 'toronto_island'", output);
 		Assert.Equal(0, PlayerPrefs.GetInt("playerOwns_TorontoIsland"));
 		Assert.True(purchaser.TorontoIsland_buy.activeSelf);
 		Assert.Empty(EngineLoop.errors);
