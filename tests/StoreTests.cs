@@ -73,6 +73,7 @@ public class StoreTests
 			var request = new StringBuilder();
 			var buffer = new byte[1024];
 			while (!request.ToString().Contains("\r\n\r\n")) request.Append(Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length)));
+			Task.Delay(300).Wait(); // a server slower than the frames, which take no real time
 			var head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: image/png\r\nContent-Length: " + png.Length + "\r\nConnection: close\r\n\r\n");
 			stream.Write(head);
 			stream.Write(png);
@@ -80,18 +81,18 @@ public class StoreTests
 		try
 		{
 			PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "storetests-" + Guid.NewGuid() + ".txt");
-			// The image screen, its download pointed at this server, run until it shows a sprite or the frames are up.
-			Image Download(int frames)
+			// The image screen, its download pointed at this server, run for some seconds as the player's wait does.
+			Image Download(float seconds)
 			{
 				Player.Start("NewProductImage");
 				var script = GameObject.Find("NewProductImage").GetComponent<DownloadNewProductImage>();
 				typeof(DownloadNewProductImage).GetField("url", BindingFlags.NonPublic | BindingFlags.Instance)
 					.SetValue(script, "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/newGameImage.png");
 				var shown = script.GetComponent<Image>();
-				for (int frame = 0; frame < frames && shown.sprite == null; frame++) { EngineLoop.Step(); Task.Delay(10).Wait(); }
+				EngineLoop.Run(seconds);
 				return shown;
 			}
-			var image = Download(300);
+			var image = Download(10);
 			Assert.True(serve.Wait(5000));
 			Assert.NotNull(image.sprite);
 			Assert.Equal(5f, image.sprite.rect.width);
@@ -99,7 +100,7 @@ public class StoreTests
 			Assert.Empty(EngineLoop.errors);
 
 			server.Stop(); // nothing answers now
-			Assert.Null(Download(200).sprite);
+			Assert.Null(Download(10).sprite);
 			Assert.Empty(EngineLoop.errors);
 		}
 		finally { server.Stop(); }

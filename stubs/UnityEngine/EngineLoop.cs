@@ -86,7 +86,7 @@ namespace UnityEngine
 				{
 					float t => Time.time >= t - 1e-5f,
 					Coroutine other => other.done,
-					WWW www => www.isDone,
+					WWW www => System.Threading.SpinWait.SpinUntil(() => www.isDone, TimeSpan.FromSeconds(30)), // frames take no real time: wait for the download here
 					_ => true,
 				};
 				if (ready) Advance(c);

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.WWW: a real HTTP GET; a coroutine that yields it resumes when it is done.
+// Stand-in for UnityEngine.WWW: a real HTTP GET; a coroutine that yields it resumes in the next frame,
+// which waits up to 30 s for the download to end.
 // Its texture is the downloaded image's size (decoded by StbImageSharp); bytes that are no image (a failed
 // download among them) give Unity's small 8 x 8 question-mark texture.
 using System;
